@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using NetOffice.OutlookApi;
+
+namespace Welvitor.OfficeAddin.Net.MSOutlook
+{
+    /// <summary>
+    /// Class which helps retrieving data for a specific outlook inspector.
+    /// </summary>
+    public static class InspectorDataHolder
+    {
+        /// <summary>
+        /// The dict
+        /// </summary>
+        private static Dictionary<MailItem, InspectorData> dict = new Dictionary<MailItem, InspectorData>();
+
+        /// <summary>
+        /// Gets the data.
+        /// </summary>
+        /// <param name="inspector">The inspector.</param>
+        /// <returns></returns>
+        public static InspectorData GetData(_Inspector inspector)
+        {
+            if (inspector == null || (inspector.CurrentItem as MailItem) == null)
+            {
+                return null;
+            }
+
+            InspectorData data = null;
+
+            MailItem addInMailItem = inspector.CurrentItem as MailItem;
+            foreach (var keyValuePair in dict)
+            {
+                MailItem mailItem = keyValuePair.Key;
+                MailItem mailItem2 = addInMailItem;
+                if (mailItem != null && mailItem.ConversationIndex.Equals(mailItem2.ConversationIndex))
+                {
+                    data = keyValuePair.Value;
+                }
+            }
+
+            if (data == null)
+            {
+                data = new InspectorData();
+                dict.Add(addInMailItem, data);
+            }
+
+            return data;
+        }
+
+        /// <summary>
+        /// Gets all data.
+        /// </summary>
+        /// <returns></returns>
+        public static List<InspectorData> GetAllData()
+        {
+            List<InspectorData> allInspectorData = new List<InspectorData>();
+            foreach (var keyValuePair in dict)
+            {
+                allInspectorData.Add(keyValuePair.Value);
+            }
+
+            return allInspectorData;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Welvitor.PdfCommon.Net.Api.Converter
+{
+    public sealed class ConverterIdentification : ModuleIdentification
+    {
+        public ConverterIdentification() : base("Converter")
+        {
+        }
+    }
+}
