@@ -2,21 +2,32 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
 {
     public enum PDFDataSourceEnum
     {
-        SelectedEmail = 1,
+        Email = 1,
+        SelectedEmail = Email,
+        EmailItem = Email,
 
-        SelectedFolder = 2,
+        Folder = 2,
+        SelectedFolder = Folder,
+        OutlookFolder = Folder,
 
-        SelectedText = 4,
+        Text = 4,
+        SelectedText = Text,
 
         Attachments = 8, 
+        EmailAttachments = Attachments,
+        LastEmailAttachments = Attachments,
 
-        SelectedAttachments = 16
+        SelectedAttachments = 16,
+
+        Document = 32
     }
 
     public enum MultipleEmailsMode
     {
         PDFFiles,
+        PdfFiles = PDFFiles,
         PDFPackage,
+        OnePDFFilePerEmailPackage = PDFPackage,
         Portfolio
     }
 }

@@ -1,6 +1,8 @@
 using Welvitor.PdfCommon.Net.Api.Creator;
 using Welvitor.PdfCommon.Net.Api.Converter;
 using System;
+using System.Diagnostics;
+using System.Globalization;
 
 namespace Welvitor.PdfCommon.Net.Api
 {
@@ -16,6 +18,7 @@ namespace Welvitor.PdfCommon.Net.Api
         /// <param name="exception">An exception</param>
         public static void LogException(ModuleIdentification identification, Exception exception)
         {
+            Write(identification, "Exception", "{0}", new object[] { exception });
         }
 
         /// <summary>
@@ -26,6 +29,7 @@ namespace Welvitor.PdfCommon.Net.Api
         /// <param name="arguments">Arguments for formating message</param>
         public static void LogInfoMessage(ModuleIdentification identification, string message, params object[] arguments)
         {
+            Write(identification, "Info", message, arguments);
         }
 
         /// <summary>
@@ -36,6 +40,19 @@ namespace Welvitor.PdfCommon.Net.Api
         /// <param name="arguments">Arguments for formating message</param>
         public static void LogVerboseMessage(ModuleIdentification identification, string message, params object[] arguments)
         {
+            Write(identification, "Verbose", message, arguments);
+        }
+
+        private static void Write(ModuleIdentification identification, string level, string message, object[] arguments)
+        {
+            try
+            {
+                string text = arguments == null || arguments.Length == 0 ? message : string.Format(CultureInfo.InvariantCulture, message, arguments);
+                Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} [{1}] {2}", identification, level, text));
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }

@@ -10,6 +10,10 @@ namespace Welvitor.PdfCreator.Smart
 {
 	public class WelvitorPdfSmartCreator : OfficeCreatorBase
 	{
+		public WelvitorPdfSmartCreator(string logFilePath) : base(logFilePath)
+		{
+		}
+
 		protected override EngineState CreateEngine(string fileName, ref CreatorHandle handle)
 		{
 			// Passed on by ref, so any handle the accessor assigns reaches this method's caller.

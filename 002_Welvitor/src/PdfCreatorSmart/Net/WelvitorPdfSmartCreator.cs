@@ -8,6 +8,10 @@ namespace Welvitor.PdfCreatorSmart.Net
 {
 	public class WelvitorPdfSmartCreator : OfficeCreatorBase
 	{
+		public WelvitorPdfSmartCreator() : base(string.Empty)
+		{
+		}
+
 		protected override EngineState CreateEngine(String fileName, ref CreatorHandle handle)
 		{
 			return CreatorAccessors.CreateSmart(Identification, fileName, ref handle);

@@ -2,6 +2,7 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
 {
 	using System;
 	using System.Diagnostics.CodeAnalysis;
+	using System.Runtime.InteropServices;
 
 	using Welvitor.PdfCommon.Net.Enums;
 
@@ -225,7 +226,10 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
 		{
 			try
 			{
-				return NativeMethods.PDFCreatorGetOption(handle, option, ref value);
+				NativeVariant variant = ToNativeVariant(value);
+				EngineState state = NativeMethods.PDFCreatorGetOption(handle, option, ref variant);
+				value = FromNativeVariant(variant);
+				return state;
 			}
 			catch (Exception exception)
 			{
@@ -265,7 +269,7 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
 		{
 			try
 			{
-				return NativeMethods.PDFCreatorSetOption(handle, option, value);
+				return NativeMethods.PDFCreatorSetOption(handle, option, ToNativeVariant(value));
 			}
 			catch (Exception exception)
 			{
@@ -312,6 +316,100 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
 			{
 				SafeInformer.LogException(identification, exception);
 				throw;
+			}
+		}
+
+		/// <summary>
+		/// Creates new instance of PDF printer object for an Outlook message file. Must be freed with PDFCreatorFree.
+		/// </summary>
+		/// <param name="identification">Identified for information reporter.</param>
+		/// <param name="fileName">Full name of input Outlook message file.</param>
+		/// <param name="handle">Handle to the newly created Print Provider</param>
+		/// <returns>State of engine.</returns>
+		[SuppressMessage("Microsoft.Design", "CA1045:DoNotPassTypesByReference", MessageId = "2#",
+			Justification = "Out parameter is depending on native C++ architecture.")]
+		public static EngineState CreateOutlook(ModuleIdentification identification, string fileName, ref CreatorHandle handle)
+		{
+			try
+			{
+				return NativeMethods.PDFCreatorCreateOutlookPrintProviderFromFile(fileName, ref handle);
+			}
+			catch (Exception exception)
+			{
+				SafeInformer.LogException(identification, exception);
+				throw;
+			}
+		}
+
+		/// <summary>
+		/// Creates new instance of PDF printer object for an Outlook object. Must be freed with PDFCreatorFree.
+		/// </summary>
+		/// <param name="identification">Identified for information reporter.</param>
+		/// <param name="outlookObject">The Outlook object (COM).</param>
+		/// <param name="handle">Handle to the newly created Print Provider</param>
+		/// <returns>State of engine.</returns>
+		[SuppressMessage("Microsoft.Design", "CA1045:DoNotPassTypesByReference", MessageId = "2#",
+			Justification = "Out parameter is depending on native C++ architecture.")]
+		public static EngineState CreateOutlookFromObject(ModuleIdentification identification, object outlookObject, ref CreatorHandle handle)
+		{
+			try
+			{
+				return NativeMethods.PDFCreatorCreateOutlookPrintProviderFromObject(outlookObject, ref handle);
+			}
+			catch (Exception exception)
+			{
+				SafeInformer.LogException(identification, exception);
+				throw;
+			}
+		}
+
+		/// <summary>
+		/// Notifies the PDF application of an event.
+		/// </summary>
+		/// <param name="identification">Identified for information reporter.</param>
+		/// <param name="eventName">Name of the event.</param>
+		/// <returns>State of engine.</returns>
+		public static EngineState RaiseKissEventByName(ModuleIdentification identification, string eventName)
+		{
+			try
+			{
+				return NativeMethods.PDFCreatorRaiseKissEvent(eventName);
+			}
+			catch (Exception exception)
+			{
+				SafeInformer.LogException(identification, exception);
+				throw;
+			}
+		}
+
+		/// <summary>
+		/// Builds the VARIANT of a value in managed code, as Mono cannot marshal an object as a VARIANT.
+		/// </summary>
+		private static NativeVariant ToNativeVariant(object value)
+		{
+			IntPtr buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(NativeVariant)));
+			try
+			{
+				Marshal.GetNativeVariantForObject(value, buffer);
+				return (NativeVariant)Marshal.PtrToStructure(buffer, typeof(NativeVariant));
+			}
+			finally
+			{
+				Marshal.FreeCoTaskMem(buffer);
+			}
+		}
+
+		private static object FromNativeVariant(NativeVariant variant)
+		{
+			IntPtr buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(NativeVariant)));
+			try
+			{
+				Marshal.StructureToPtr(variant, buffer, false);
+				return Marshal.GetObjectForNativeVariant(buffer);
+			}
+			finally
+			{
+				Marshal.FreeCoTaskMem(buffer);
 			}
 		}
 	}

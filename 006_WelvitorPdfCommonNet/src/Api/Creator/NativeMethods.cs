@@ -43,16 +43,17 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
         internal static extern EngineState PDFCreatorCreatePrintProvider([MarshalAs(UnmanagedType.LPWStr)]String fileName, ref CreatorHandle handle);
 
         /// <summary>
-        /// An Object parameter is marshaled as a VARIANT by default, and because it is passed by
-        /// ref the native side can write a different value back into it.
+        /// The value is a VARIANT that the caller builds in managed code (Mono cannot marshal an
+        /// Object as a VARIANT), and because it is passed by ref the native side can write a
+        /// different value back into it.
         /// </summary>
         [DllImport("..\\..\\Framework9.dll", CallingConvention = CallingConvention.Cdecl)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "PDF", Justification = "Native code dependencies")]
-        internal static extern EngineState PDFCreatorGetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)]String option, ref Object value);
+        internal static extern EngineState PDFCreatorGetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)]String option, ref NativeVariant value);
 
         [DllImport("..\\..\\Framework9.dll", CallingConvention = CallingConvention.Cdecl)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "PDF", Justification = "Native code dependencies")]
-        internal static extern EngineState PDFCreatorSetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)]String option, Object value);
+        internal static extern EngineState PDFCreatorSetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)]String option, NativeVariant value);
 
         [DllImport("..\\..\\Framework9.dll", CallingConvention = CallingConvention.Cdecl)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "PDF", Justification = "Native code dependencies")]
@@ -85,6 +86,12 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
         internal static extern EngineState PDFCreatorSetProgressCallback(
             IntPtr handle,
             Progress progressCallback);
+
+        /// <summary>
+        /// Tells the PDF application about an event, by its name.
+        /// </summary>
+        [DllImport("..\\..\\Framework9.dll", CallingConvention = CallingConvention.Cdecl)]
+        internal static extern EngineState PDFCreatorRaiseKissEvent([MarshalAs(UnmanagedType.LPWStr)]String eventName);
 
         #endregion
 
@@ -119,6 +126,19 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
             [MarshalAs(UnmanagedType.LPWStr)]String fileName,
             ref CreatorHandle handle);
 
+        [DllImport("..\\..\\Framework9.dll", CallingConvention = CallingConvention.Cdecl)]
+        internal static extern EngineState PDFCreatorCreateOutlookPrintProviderFromFile(
+            [MarshalAs(UnmanagedType.LPWStr)]String fileName,
+            ref CreatorHandle handle);
+
+        /// <summary>
+        /// Takes the mail item itself, as a COM object, instead of a file.
+        /// </summary>
+        [DllImport("..\\..\\Framework9.dll", CallingConvention = CallingConvention.Cdecl)]
+        internal static extern EngineState PDFCreatorCreateOutlookPrintProviderFromObject(
+            [MarshalAs(UnmanagedType.IUnknown)]Object outlookObject,
+            ref CreatorHandle handle);
+
         #endregion
 
         #region batch provider
@@ -134,5 +154,20 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
         internal static extern EngineState PDFCreatorCloseBatch();
 
         #endregion
+    }
+
+    /// <summary>
+    /// The native layout of a VARIANT: the type, three reserved words and two pointer-sized words
+    /// of data (16 bytes in a 32-bit process, 24 in a 64-bit one).
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct NativeVariant
+    {
+        internal ushort VariantType;
+        internal ushort Reserved1;
+        internal ushort Reserved2;
+        internal ushort Reserved3;
+        internal IntPtr Data1;
+        internal IntPtr Data2;
     }
 }

@@ -80,6 +80,15 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             get { return _printerName; }
         }
 
+        /// <summary>
+        /// The engine handle, for creators that build their engine from something else than a file.
+        /// </summary>
+        protected CreatorHandle Handle
+        {
+            get { return _handle; }
+            set { _handle = value; }
+        }
+
         /// <seealso cref="ICreator.Create" />
         /// <exception cref="ProductNotLicensedException">Product is not licenced.</exception>
         /// <exception cref="ProductTimeLimitException">Product time limit expired.</exception>
@@ -91,21 +100,21 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             // to EnableNativeLogging.
             string oldLogFilePath = EnableNativeLogging(_logFilePath);
             EngineState state = CreatorAccessors.SetTargetPrinter(Identification, _printerName);
-            if (state != EngineState.OK)
+            if (state != EngineState.Success)
             {
                 _result = CheckError(state, "SetTargetPrinter");
                 return _result;
             }
 
             state = CreateEngine(fileName, ref _handle);
-            if (state != EngineState.OK)
+            if (state != EngineState.Success)
             {
                 _result = CheckError(state, "CreateEngine");
                 return _result;
             }
 
             state = _handle.AttachCallback(_progress);
-            if (state != EngineState.OK)
+            if (state != EngineState.Success)
             {
                 _result = CheckError(state, "AttachCallback");
                 return _result;
@@ -115,7 +124,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             // checked here.
             ProvideOptionsToEngine();
             state = CreatorAccessors.Print(Identification, _handle);
-            if (state != EngineState.OK)
+            if (state != EngineState.Success)
             {
                 _result = CheckError(state, "Print");
                 return _result;
@@ -125,7 +134,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             // GetCreationResult fills result by ref. The value is then checked as a
             // NativeCreationResult and mapped to the managed enum.
             state = CreatorAccessors.GetCreationResult(Identification, _handle, ref result);
-            if (state != EngineState.OK)
+            if (state != EngineState.Success)
             {
                 _result = CheckError(state, "GetCreationResult");
             }
@@ -133,12 +142,25 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             {
                 NativeCreationResult creationResult = Validator.CheckEnumValue((NativeCreationResult)result, Identification);
                 _result = creationResult.NativeToManaged();
+                if (_result == CreationResult.Success)
+                {
+                    RaiseKissEventCreationSuccess();
+                }
             }
 
             // If the previous path came back empty or null, this call writes nothing to the
             // registry.
             EnableNativeLogging(oldLogFilePath);
             return _result;
+        }
+
+        /// <summary>
+        /// Called after the engine made a PDF: tells the PDF application that a PDF was created.
+        /// Creators that notify it override this.
+        /// </summary>
+        protected virtual EngineState RaiseKissEventCreationSuccess()
+        {
+            return EngineState.Success;
         }
 
         /// <seealso cref="ICreator.Dispose()"/>

@@ -22,7 +22,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
 			"CA2208:InstantiateArgumentExceptionsCorrectly",
 			MessageId = "System.ArgumentOutOfRangeException.#ctor(System.String,System.String,System.String)",
 			Justification = "Documented.")]
-		internal static CreationResult NativeToManaged(NativeCreationResult nativeCreationResult)
+		internal static CreationResult NativeToManaged(this NativeCreationResult nativeCreationResult)
 		{
 			switch (nativeCreationResult)
 			{

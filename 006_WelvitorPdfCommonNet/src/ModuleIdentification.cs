@@ -1,0 +1,28 @@
+namespace Welvitor.PdfCommon.Net
+{
+    /// <summary>
+    /// Names the module that reports a message or an exception.
+    /// </summary>
+    public abstract class ModuleIdentification
+    {
+        private readonly string _name;
+
+        protected ModuleIdentification(string name)
+        {
+            _name = name;
+        }
+
+        /// <summary>
+        /// Name of the module
+        /// </summary>
+        public string Name
+        {
+            get { return _name; }
+        }
+
+        public override string ToString()
+        {
+            return _name;
+        }
+    }
+}
