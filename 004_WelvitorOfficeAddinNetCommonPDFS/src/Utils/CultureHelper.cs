@@ -11,11 +11,11 @@ namespace Welvitor.OfficeAddin.Net.Common.Utils
         private const string DefaultCultureName = "en-US";
 
         /// <summary>
-        /// Two-letter language name of the current UI culture, e.g. "en".
+        /// Two-letter language name of the current UI culture, e.g. "en" (also for the invariant culture).
         /// </summary>
         public static string CurrentCultureShortName
         {
-            get { return Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName; }
+            get { return UserCulture(Thread.CurrentThread.CurrentUICulture).TwoLetterISOLanguageName; }
         }
 
         /// <summary>
@@ -24,13 +24,12 @@ namespace Welvitor.OfficeAddin.Net.Common.Utils
         /// </summary>
         public static void InitializeCulture()
         {
-            CultureInfo culture = CultureInfo.CurrentUICulture;
-            if (culture.Equals(CultureInfo.InvariantCulture))
-            {
-                culture = new CultureInfo(DefaultCultureName);
-            }
+            Thread.CurrentThread.CurrentUICulture = UserCulture(CultureInfo.CurrentUICulture);
+        }
 
-            Thread.CurrentThread.CurrentUICulture = culture;
+        private static CultureInfo UserCulture(CultureInfo culture)
+        {
+            return culture.Equals(CultureInfo.InvariantCulture) ? new CultureInfo(DefaultCultureName) : culture;
         }
     }
 }
