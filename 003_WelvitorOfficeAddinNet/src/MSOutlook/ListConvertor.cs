@@ -6,7 +6,6 @@ using Welvitor.OfficeAddin.Net.Common.PDFSettings;
 using Welvitor.OfficeAddin.Net.UI.Properties;
 using System.Collections.Generic;
 using System.IO;
-using Welvitor.OfficeAddin.Net.Common.Log;
 using System.Windows.Forms;
 using Welvitor.OfficeAddin.Net.UI;
 using System.Runtime.InteropServices;

@@ -1,0 +1,33 @@
+// STAND-IN, not the real thing: a small replacement for the stdole picture types (IPictureDisp,
+// Picture) that Office's command bars and ribbon take. There is no OLE here: a picture simply
+// holds a System.Drawing.Image.
+using System;
+using System.Drawing;
+
+namespace stdole
+{
+    /// <summary>A picture as Office takes it (marker interface in this stand-in).</summary>
+    public interface IPictureDisp
+    {
+    }
+
+    /// <summary>The picture type of CommandBarButton.Picture.</summary>
+    public interface Picture : IPictureDisp
+    {
+    }
+
+    /// <summary>The stand-in's picture object: wraps an image.</summary>
+    public class StdPicture : Picture
+    {
+        public StdPicture(Image image)
+        {
+            if (image == null)
+            {
+                throw new ArgumentNullException("image");
+            }
+            Image = image;
+        }
+
+        public Image Image { get; private set; }
+    }
+}
