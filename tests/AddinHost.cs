@@ -51,8 +51,6 @@ namespace Welvitor.Tests
                 Addin.GetCustomUI("Microsoft.Outlook.Explorer");
                 Addin.OnLoadRibbon(Ribbon);
             }
-
-            Settings.OpenPDFFileAfterCreation = false;
         }
 
         public SettingsOutlook Settings
