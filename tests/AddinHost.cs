@@ -31,6 +31,7 @@ namespace Welvitor.Tests
 
         public AddinHost(string version = "14.0.0.0", string configDir = null)
         {
+            Dialogs.Seen.Clear();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configDir ?? Path.Combine(Dir, "config"));
             Outlook = new Application(version, "Test User", "test@localhost");
             Inbox = Outlook.Session.AddFolder("Inbox", OlItemType.olMailItem);
@@ -101,7 +102,6 @@ namespace Welvitor.Tests
         public static void Answer(params Action<Form>[] steps)
         {
             Stop();
-            Seen.Clear();
             var queue = new Queue<Action<Form>>(steps);
             Form last = null;
             timer = new Timer { Interval = 200 };
