@@ -262,6 +262,7 @@ namespace Welvitor.OfficeAddin.Net
             {
                 bar.Style = MsoButtonStyle.msoButtonIconAndCaption;
                 bar.Picture = (Picture)ImageUtilities.ImageToPictureDisp(ImageUtilities.ReadBitmap(bitmapFileName));
+                bar.Caption = button;
                 bar.TooltipText = button;
                 bar.Tag = uniqueTag + button + System.Guid.NewGuid().ToString();
                 if (clickEventHandler != null)
