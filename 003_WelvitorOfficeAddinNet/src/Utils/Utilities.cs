@@ -1,4 +1,3 @@
-using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -39,49 +38,17 @@ namespace Welvitor.OfficeAddin.Net.Utils
         {
             try
             {
-                if (string.IsNullOrEmpty(fullName) || !File.Exists(fullName))
+                if (File.Exists(fullName))
                 {
-                    return;
-                }
-
-                var platform = Environment.OSVersion.Platform;
-                if (platform == PlatformID.Unix || platform == PlatformID.MacOSX)
-                {
-                    // Linux: the desktop's opener, when it is installed.
-                    var opener = FindProgram("xdg-open");
-                    if (opener != null)
+                    // The shell's viewer for the file type (on Mono: xdg-open, when it is installed).
+                    using (Process.Start(new ProcessStartInfo(fullName) { UseShellExecute = true }))
                     {
-                        var startInfo = new ProcessStartInfo(opener, "\"" + fullName + "\"");
-                        startInfo.UseShellExecute = false;
-                        using (Process.Start(startInfo))
-                        {
-                        }
                     }
-
-                    return;
-                }
-
-                using (Process.Start(new ProcessStartInfo(fullName) { UseShellExecute = true }))
-                {
                 }
             }
             catch
             {
             }
-        }
-
-        private static string FindProgram(string name)
-        {
-            var path = Environment.GetEnvironmentVariable("PATH") ?? string.Empty;
-            foreach (var folder in path.Split(Path.PathSeparator))
-            {
-                if (folder.Length > 0 && File.Exists(Path.Combine(folder, name)))
-                {
-                    return Path.Combine(folder, name);
-                }
-            }
-
-            return null;
         }
     }
 }
