@@ -11,10 +11,8 @@ namespace NetOffice
     {
         private readonly List<Action> detachers = new List<Action>();
 
-        public bool IsDisposed { get; private set; }
-
         /// <summary>Remembers how to remove a handler that was added through this object.</summary>
-        protected internal void DetachOnDispose(Action detach)
+        internal void DetachOnDispose(Action detach)
         {
             lock (detachers)
             {
@@ -22,7 +20,7 @@ namespace NetOffice
             }
         }
 
-        public virtual void Dispose()
+        public void Dispose()
         {
             Action[] toRun;
             lock (detachers)
@@ -34,41 +32,15 @@ namespace NetOffice
             {
                 detach();
             }
-            IsDisposed = true;
         }
     }
 
     /// <summary>
-    /// How the stand-in raises events: like a COM host, it calls every handler and does not let an
-    /// exception of one handler stop the host or the other handlers. The exceptions are kept here and
-    /// written to standard error; set <see cref="RethrowHandlerExceptions"/> to get them thrown instead.
+    /// Raises events as a COM host does: every handler is called, and an exception of one handler
+    /// stops neither the host nor the other handlers; it is written to standard error.
     /// </summary>
-    public static class StandIn
+    internal static class StandIn
     {
-        private static readonly List<Exception> handlerExceptions = new List<Exception>();
-
-        public static bool RethrowHandlerExceptions { get; set; }
-
-        /// <summary>Exceptions thrown by event handlers, oldest first.</summary>
-        public static IList<Exception> HandlerExceptions
-        {
-            get
-            {
-                lock (handlerExceptions)
-                {
-                    return handlerExceptions.ToArray();
-                }
-            }
-        }
-
-        public static void ClearHandlerExceptions()
-        {
-            lock (handlerExceptions)
-            {
-                handlerExceptions.Clear();
-            }
-        }
-
         internal static void Raise(Delegate handlers, Action<Delegate> invokeOne)
         {
             if (handlers == null)
@@ -83,14 +55,6 @@ namespace NetOffice
                 }
                 catch (Exception ex)
                 {
-                    if (RethrowHandlerExceptions)
-                    {
-                        throw;
-                    }
-                    lock (handlerExceptions)
-                    {
-                        handlerExceptions.Add(ex);
-                    }
                     Console.Error.WriteLine("[stand-in] event handler {0}.{1} threw {2}: {3}",
                         handler.Method.DeclaringType != null ? handler.Method.DeclaringType.Name : "?",
                         handler.Method.Name, ex.GetType().Name, ex.Message);

@@ -20,13 +20,6 @@ namespace NetOffice.OfficeApi.Enums
         msoBarMenuBar = 6
     }
 
-    public enum MsoBarType
-    {
-        msoBarTypeNormal = 0,
-        msoBarTypeMenuBar = 1,
-        msoBarTypePopup = 2
-    }
-
     public enum MsoControlType
     {
         msoControlCustom = 0,
@@ -77,11 +70,6 @@ namespace NetOffice.OfficeApi
     {
         private readonly List<CommandBar> bars = new List<CommandBar>();
 
-        public int Count
-        {
-            get { return bars.Count; }
-        }
-
         /// <summary>By name (e.g. "Menu Bar") or 1-based index; throws when absent.</summary>
         public CommandBar this[object Index]
         {
@@ -112,24 +100,15 @@ namespace NetOffice.OfficeApi
         public CommandBar Add(object Name, object Position, object MenuBar, object Temporary)
         {
             string name = OfficeErrors.IsMissing(Name) ? "Custom " + (bars.Count + 1) : Convert.ToString(Name);
-            var position = OfficeErrors.IsMissing(Position) ? MsoBarPosition.msoBarFloating : (MsoBarPosition)Convert.ToInt32(Position);
-            bool menuBar = !OfficeErrors.IsMissing(MenuBar) && Convert.ToBoolean(MenuBar);
-            var bar = new CommandBar(name, menuBar ? MsoBarType.msoBarTypeMenuBar : MsoBarType.msoBarTypeNormal, position)
-            {
-                Temporary = !OfficeErrors.IsMissing(Temporary) && Convert.ToBoolean(Temporary),
-                Visible = false,
-                Parent = this
-            };
+            var bar = new CommandBar(name) { Parent = this };
             bars.Add(bar);
             return bar;
         }
 
-        /// <summary>Host side: a built-in, visible bar such as "Menu Bar".</summary>
-        public CommandBar AddBuiltIn(string name, MsoBarType type, MsoBarPosition position)
+        /// <summary>A built-in, visible bar such as "Menu Bar".</summary>
+        internal void AddBuiltIn(string name)
         {
-            var bar = new CommandBar(name, type, position) { BuiltIn = true, Visible = true, Parent = this };
-            bars.Add(bar);
-            return bar;
+            bars.Add(new CommandBar(name) { Visible = true, Parent = this });
         }
 
         internal void Remove(CommandBar bar)
@@ -151,45 +130,20 @@ namespace NetOffice.OfficeApi
     /// <summary>A tool bar, menu bar, popup menu or context menu with its controls.</summary>
     public class CommandBar : COMObject
     {
-        /// <summary>Host side: a stand-alone bar (a context menu, for instance).</summary>
-        public CommandBar(string name)
-            : this(name, MsoBarType.msoBarTypePopup, MsoBarPosition.msoBarPopup)
-        {
-        }
-
-        public CommandBar(string name, MsoBarType type, MsoBarPosition position)
+        internal CommandBar(string name)
         {
             Name = name;
-            Type = type;
-            Position = position;
-            Enabled = true;
             Controls = new CommandBarControls(this);
         }
 
-        public string Name { get; set; }
-
-        public MsoBarType Type { get; private set; }
-
-        public MsoBarPosition Position { get; set; }
+        public string Name { get; private set; }
 
         public bool Visible { get; set; }
-
-        public bool Enabled { get; set; }
-
-        public bool BuiltIn { get; internal set; }
-
-        public bool Temporary { get; internal set; }
 
         public CommandBarControls Controls { get; private set; }
 
         /// <summary>The collection holding the bar (null for context menus and popups).</summary>
-        public CommandBars Parent { get; internal set; }
-
-        /// <summary>The popup control whose menu this bar is (null otherwise).</summary>
-        public CommandBarPopup PopupControl { get; internal set; }
-
-        /// <summary>Host side: true once Delete() was called.</summary>
-        public bool IsDeleted { get; private set; }
+        internal CommandBars Parent { get; set; }
 
         public void Delete()
         {
@@ -197,12 +151,6 @@ namespace NetOffice.OfficeApi
             {
                 Parent.Remove(this);
             }
-            IsDeleted = true;
-        }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 
@@ -216,7 +164,7 @@ namespace NetOffice.OfficeApi
             Parent = owner;
         }
 
-        public CommandBar Parent { get; private set; }
+        private CommandBar Parent { get; set; }
 
         public int Count
         {
@@ -251,7 +199,7 @@ namespace NetOffice.OfficeApi
         }
 
         /// <summary>
-        /// Adds a control: a CommandBarButton (Type missing or msoControlButton), a CommandBarPopup
+        /// Adds a CommandBarButton (Type missing or msoControlButton), a CommandBarPopup
         /// (msoControlPopup) or a plain CommandBarControl. Before is a 1-based position.
         /// </summary>
         public CommandBarControl Add(object Type, object Id, object Parameter, object Before, object Temporary)
@@ -267,12 +215,9 @@ namespace NetOffice.OfficeApi
                     control = new CommandBarPopup();
                     break;
                 default:
-                    control = new CommandBarControl(type);
+                    control = new CommandBarControl();
                     break;
             }
-            control.Id = OfficeErrors.IsMissing(Id) ? 1 : Convert.ToInt32(Id);
-            control.Parameter = OfficeErrors.IsMissing(Parameter) ? string.Empty : Convert.ToString(Parameter);
-            control.Temporary = !OfficeErrors.IsMissing(Temporary) && Convert.ToBoolean(Temporary);
             control.Parent = Parent;
 
             int position = controls.Count;
@@ -289,11 +234,6 @@ namespace NetOffice.OfficeApi
             controls.Remove(control);
         }
 
-        internal int IndexOf(CommandBarControl control)
-        {
-            return controls.IndexOf(control) + 1;
-        }
-
         public IEnumerator<CommandBarControl> GetEnumerator()
         {
             return new List<CommandBarControl>(controls).GetEnumerator();
@@ -308,20 +248,13 @@ namespace NetOffice.OfficeApi
     /// <summary>A control on a command bar.</summary>
     public class CommandBarControl : COMObject
     {
-        internal CommandBarControl(MsoControlType type)
+        internal CommandBarControl()
         {
-            Type = type;
             Caption = string.Empty;
             Tag = string.Empty;
             TooltipText = string.Empty;
-            Parameter = string.Empty;
             Visible = true;
-            Enabled = true;
         }
-
-        public MsoControlType Type { get; private set; }
-
-        public int Id { get; internal set; }
 
         public string Caption { get; set; }
 
@@ -329,27 +262,12 @@ namespace NetOffice.OfficeApi
 
         public string TooltipText { get; set; }
 
-        public string Parameter { get; set; }
-
         public bool Visible { get; set; }
-
-        public bool Enabled { get; set; }
 
         public bool BeginGroup { get; set; }
 
-        public bool Temporary { get; internal set; }
-
         /// <summary>The command bar holding the control.</summary>
-        public CommandBar Parent { get; internal set; }
-
-        /// <summary>1-based position in the parent's controls (0 once deleted).</summary>
-        public int Index
-        {
-            get { return Parent == null ? 0 : Parent.Controls.IndexOf(this); }
-        }
-
-        /// <summary>Host side: true once Delete() was called.</summary>
-        public bool IsDeleted { get; private set; }
+        internal CommandBar Parent { get; set; }
 
         public void Delete()
         {
@@ -357,17 +275,11 @@ namespace NetOffice.OfficeApi
             {
                 Parent.Controls.Remove(this);
             }
-            IsDeleted = true;
         }
 
         /// <summary>Runs the control's action (for a button: raises ClickEvent).</summary>
         public virtual void Execute()
         {
-        }
-
-        public override string ToString()
-        {
-            return string.IsNullOrEmpty(Caption) ? TooltipText : Caption;
         }
     }
 
@@ -376,15 +288,12 @@ namespace NetOffice.OfficeApi
         private CommandBarButton_ClickEventHandler click;
 
         internal CommandBarButton()
-            : base(MsoControlType.msoControlButton)
         {
         }
 
         public MsoButtonStyle Style { get; set; }
 
         public stdole.Picture Picture { get; set; }
-
-        public int FaceId { get; set; }
 
         public event CommandBarButton_ClickEventHandler ClickEvent
         {
@@ -405,31 +314,22 @@ namespace NetOffice.OfficeApi
             get { return click == null ? 0 : click.GetInvocationList().Length; }
         }
 
-        /// <summary>Clicks the button: raises ClickEvent.</summary>
         public override void Execute()
-        {
-            Click();
-        }
-
-        /// <summary>Host side: clicks the button; returns the handlers' CancelDefault.</summary>
-        public bool Click()
         {
             bool cancelDefault = false;
             StandIn.Raise(click, h => ((CommandBarButton_ClickEventHandler)h)(this, ref cancelDefault));
-            return cancelDefault;
         }
     }
 
     public class CommandBarPopup : CommandBarControl
     {
         internal CommandBarPopup()
-            : base(MsoControlType.msoControlPopup)
         {
-            CommandBar = new CommandBar(string.Empty) { PopupControl = this };
+            CommandBar = new CommandBar(string.Empty);
         }
 
         /// <summary>The popup's menu.</summary>
-        public CommandBar CommandBar { get; private set; }
+        internal CommandBar CommandBar { get; private set; }
 
         public CommandBarControls Controls
         {
@@ -441,7 +341,6 @@ namespace NetOffice.OfficeApi
 
     #region Ribbon
 
-    /// <summary>What the host hands the add-in to invalidate ribbon controls.</summary>
     public interface IRibbonUI
     {
         void Invalidate();
@@ -455,11 +354,8 @@ namespace NetOffice.OfficeApi
         string Id { get; }
 
         object Context { get; }
-
-        string Tag { get; }
     }
 
-    /// <summary>What the host asks an add-in for its ribbon XML.</summary>
     public interface IRibbonExtensibility
     {
         string GetCustomUI(string RibbonID);
@@ -479,51 +375,29 @@ namespace NetOffice.OfficeApi
             get { return invalidatedControls.AsReadOnly(); }
         }
 
-        /// <summary>Raised on each invalidation: the control id, or null for Invalidate().</summary>
-        public event Action<string> Invalidated;
-
         public void Invalidate()
         {
             InvalidateCount++;
-            var handler = Invalidated;
-            if (handler != null)
-            {
-                handler(null);
-            }
         }
 
         public void InvalidateControl(string ControlID)
         {
             invalidatedControls.Add(ControlID);
-            var handler = Invalidated;
-            if (handler != null)
-            {
-                handler(ControlID);
-            }
-        }
-
-        public void Clear()
-        {
-            InvalidateCount = 0;
-            invalidatedControls.Clear();
         }
     }
 
     /// <summary>Host side: a ribbon control to pass to the add-in's callbacks.</summary>
     public class RibbonControl : IRibbonControl
     {
-        public RibbonControl(string id, object context = null, string tag = "")
+        public RibbonControl(string id, object context)
         {
             Id = id;
             Context = context;
-            Tag = tag;
         }
 
         public string Id { get; private set; }
 
         public object Context { get; private set; }
-
-        public string Tag { get; private set; }
     }
 
     #endregion
@@ -532,7 +406,7 @@ namespace NetOffice.OfficeApi
 
     public class DocumentProperty
     {
-        public DocumentProperty(string name, object value)
+        internal DocumentProperty(string name, object value)
         {
             Name = name;
             Value = value;
@@ -540,61 +414,25 @@ namespace NetOffice.OfficeApi
 
         public string Name { get; private set; }
 
-        public object Value { get; set; }
-
-        public override string ToString()
-        {
-            return Name + "=" + Value;
-        }
+        public object Value { get; internal set; }
     }
 
     public class DocumentProperties : COMObject, IEnumerable<DocumentProperty>
     {
         private readonly List<DocumentProperty> properties = new List<DocumentProperty>();
 
-        public int Count
-        {
-            get { return properties.Count; }
-        }
-
-        /// <summary>By name or 1-based index; throws when absent.</summary>
-        public DocumentProperty this[object Index]
-        {
-            get
-            {
-                var name = Index as string;
-                if (name != null)
-                {
-                    var found = Find(name);
-                    if (found == null)
-                    {
-                        throw OfficeErrors.NotFound("Document property", name);
-                    }
-                    return found;
-                }
-                int i = Convert.ToInt32(Index);
-                if (i < 1 || i > properties.Count)
-                {
-                    throw OfficeErrors.NotFound("Document property", Index);
-                }
-                return properties[i - 1];
-            }
-        }
-
-        /// <summary>Host side: sets a property, adding it when absent.</summary>
-        public DocumentProperty Set(string name, object value)
+        /// <summary>Sets a property, adding it when absent.</summary>
+        internal void Set(string name, object value)
         {
             var found = Find(name);
             if (found == null)
             {
-                found = new DocumentProperty(name, value);
-                properties.Add(found);
+                properties.Add(new DocumentProperty(name, value));
             }
             else
             {
                 found.Value = value;
             }
-            return found;
         }
 
         private DocumentProperty Find(string name)

@@ -1,9 +1,8 @@
 // STAND-IN, not the real thing: a small in-memory replacement for Outlook's object model under the
 // names the add-in uses. An Application holds a mailbox (folders with mails and attachments), one
 // explorer (current folder, selection), the open inspectors and the window focus; the host builds
-// and drives it with the plain "host side" members and raises the events Outlook would.
-// MailItem.SaveAs and Attachment.SaveAsFile write real files. Written for this project's host
-// example and tests.
+// and drives it with the "host side" members and raises the events Outlook would.
+// MailItem.SaveAs and Attachment.SaveAsFile write real files.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,7 +13,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using NetOffice.OfficeApi;
-using NetOffice.OfficeApi.Enums;
 using NetOffice.OutlookApi.Enums;
 
 namespace NetOffice.OutlookApi.Enums
@@ -85,18 +83,14 @@ namespace NetOffice.OutlookApi
 
     public delegate void Inspector_ActivateEventHandler();
 
-    public delegate void Inspector_DeactivateEventHandler();
-
-    public delegate void Inspector_CloseEventHandler();
-
     public delegate void MailItem_CloseEventHandler(ref bool Cancel);
 
     #region Application
 
     /// <summary>
-    /// Outlook. "new Application()" (or the version/user overload) is the host's Outlook;
-    /// "new Application(null, outlook)" is a wrapper over it (as the add-in makes one): it shares the
-    /// host's state and events, and its Dispose() removes only the handlers added through it.
+    /// Outlook. "new Application(version, user, address)" is the host's Outlook; "new Application(null,
+    /// outlook)" is a wrapper over it (as the add-in makes one): it shares the host's state and events,
+    /// and its Dispose() removes only the handlers added through it.
     /// </summary>
     public class Application : COMObject
     {
@@ -113,14 +107,8 @@ namespace NetOffice.OutlookApi
         private Application_AttachmentContextMenuDisplayEventHandler attachmentContextMenuDisplay;
         private Application_ContextMenuCloseEventHandler contextMenuClose;
 
-        /// <summary>Host side: an Outlook 2010 ("14.0.0.0") for the user "Outlook User".</summary>
-        public Application()
-            : this("14.0.0.0", "Outlook User")
-        {
-        }
-
         /// <summary>Host side: an Outlook of the given version for the given current user.</summary>
-        public Application(string version, string currentUserName, string currentUserAddress = "")
+        public Application(string version, string currentUserName, string currentUserAddress)
         {
             core = this;
             this.version = version;
@@ -144,12 +132,6 @@ namespace NetOffice.OutlookApi
         public string Version
         {
             get { return core.version; }
-            set { core.version = value; }
-        }
-
-        public string Name
-        {
-            get { return "Outlook"; }
         }
 
         public NameSpace Session
@@ -174,10 +156,9 @@ namespace NetOffice.OutlookApi
             }
         }
 
-        /// <summary>The explorer, or null once it was closed.</summary>
         public Explorer ActiveExplorer()
         {
-            return core.explorer != null && !core.explorer.IsClosed ? core.explorer : null;
+            return core.explorer;
         }
 
         /// <summary>The topmost open inspector (whether or not it has the focus), or null.</summary>
@@ -192,22 +173,12 @@ namespace NetOffice.OutlookApi
             return core.activeWindow;
         }
 
-        /// <summary>A new unsent mail (olMailItem only).</summary>
-        public object CreateItem(OlItemType ItemType)
-        {
-            if (ItemType != OlItemType.olMailItem)
-            {
-                throw new COMException("The stand-in creates mail items only.", unchecked((int)0x80070057));
-            }
-            return CreateMail();
-        }
-
         #region Host side
 
         /// <summary>Host side: a new unsent mail being composed (Sent false, empty ConversationIndex).</summary>
-        public MailItem CreateMail(string subject = "", string body = "", string to = "")
+        public MailItem CreateMail(string subject, string body, string to = "")
         {
-            var mail = new MailItem(core, false)
+            return new MailItem(core, false)
             {
                 Subject = subject,
                 Body = body,
@@ -215,7 +186,6 @@ namespace NetOffice.OutlookApi
                 SenderName = core.session.CurrentUser.Name,
                 SenderEmailAddress = core.session.CurrentUser.Address
             };
-            return mail;
         }
 
         /// <summary>
@@ -234,8 +204,7 @@ namespace NetOffice.OutlookApi
         /// <summary>Host side: raises ItemContextMenuDisplayEvent with a new context menu and the explorer's selection.</summary>
         public CommandBar RaiseItemContextMenuDisplay()
         {
-            var current = ActiveExplorer();
-            return RaiseItemContextMenuDisplay(current != null ? current.Selection : new Selection(new object[0]));
+            return RaiseItemContextMenuDisplay(ActiveExplorer().Selection);
         }
 
         /// <summary>Host side: raises ItemContextMenuDisplayEvent with a new context menu and the given selection.</summary>
@@ -246,13 +215,10 @@ namespace NetOffice.OutlookApi
             return menu;
         }
 
-        /// <summary>Host side: raises FolderContextMenuDisplayEvent with a new context menu (folder null: the current folder).</summary>
-        public CommandBar RaiseFolderContextMenuDisplay(Folder folder = null)
+        /// <summary>Host side: raises FolderContextMenuDisplayEvent with a new context menu and the current folder.</summary>
+        public CommandBar RaiseFolderContextMenuDisplay()
         {
-            if (folder == null && ActiveExplorer() != null)
-            {
-                folder = ActiveExplorer().CurrentFolder;
-            }
+            var folder = ActiveExplorer().CurrentFolder;
             var menu = new CommandBar("Context Menu");
             StandIn.Raise(core.folderContextMenuDisplay, h => ((Application_FolderContextMenuDisplayEventHandler)h)(menu, folder));
             return menu;
@@ -321,7 +287,7 @@ namespace NetOffice.OutlookApi
 
         #region Focus
 
-        /// <summary>Moves the focus to a window (explorer, inspector or null): Deactivate on the old, Activate on the new.</summary>
+        /// <summary>Moves the focus to a window (explorer or inspector): Deactivate on the old, Activate on the new.</summary>
         internal void SetActiveWindow(object window)
         {
             if (core != this)
@@ -346,17 +312,9 @@ namespace NetOffice.OutlookApi
             {
                 return;
             }
-            core.activeWindow = null;
-            object next = core.inspectors.Topmost;
-            if (next == null && core.explorer != null && !core.explorer.IsClosed)
-            {
-                next = core.explorer;
-            }
-            if (next != null)
-            {
-                core.activeWindow = next;
-                RaiseActivate(next);
-            }
+            object next = (object)core.inspectors.Topmost ?? core.explorer;
+            core.activeWindow = next;
+            RaiseActivate(next);
         }
 
         private static void RaiseActivate(object window)
@@ -373,17 +331,13 @@ namespace NetOffice.OutlookApi
             }
         }
 
+        /// <summary>Only the explorer raises a Deactivate event here.</summary>
         private static void RaiseDeactivate(object window)
         {
             var e = window as Explorer;
             if (e != null)
             {
                 e.RaiseDeactivateEvent();
-            }
-            var i = window as Inspector;
-            if (i != null)
-            {
-                i.RaiseDeactivateEvent();
             }
         }
 
@@ -411,12 +365,12 @@ namespace NetOffice.OutlookApi
         }
 
         /// <summary>Host side: adds a folder; the first one becomes the explorer's current folder.</summary>
-        public Folder AddFolder(string name, OlItemType defaultItemType = OlItemType.olMailItem)
+        public Folder AddFolder(string name, OlItemType defaultItemType)
         {
             var folder = new Folder(application, name, defaultItemType);
             folders.Add(folder);
             var explorer = application.ActiveExplorer();
-            if (explorer != null && explorer.CurrentFolder == null)
+            if (explorer.CurrentFolder == null)
             {
                 explorer.CurrentFolder = folder;
             }
@@ -426,15 +380,15 @@ namespace NetOffice.OutlookApi
 
     public class Recipient : COMObject
     {
-        public Recipient(string name, string address)
+        internal Recipient(string name, string address)
         {
             Name = name;
             Address = address ?? string.Empty;
         }
 
-        public string Name { get; set; }
+        public string Name { get; private set; }
 
-        public string Address { get; set; }
+        public string Address { get; private set; }
     }
 
     #endregion
@@ -453,14 +407,9 @@ namespace NetOffice.OutlookApi
             Items = new Items();
         }
 
-        public string Name { get; set; }
+        public string Name { get; private set; }
 
-        public OlItemType DefaultItemType { get; set; }
-
-        public string FolderPath
-        {
-            get { return "\\\\Mailbox\\" + Name; }
-        }
+        public OlItemType DefaultItemType { get; private set; }
 
         public Items Items { get; private set; }
 
@@ -476,7 +425,6 @@ namespace NetOffice.OutlookApi
                 Body = body,
                 To = application.Session.CurrentUser.Address
             };
-            mail.Parent = this;
             Items.Add(mail);
             return mail;
         }
@@ -485,11 +433,6 @@ namespace NetOffice.OutlookApi
         public void AddItem(object item)
         {
             Items.Add(item);
-        }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 
@@ -571,12 +514,12 @@ namespace NetOffice.OutlookApi
         }
     }
 
-    /// <summary>The attachments selected in the attachment context menu (1-based).</summary>
+    /// <summary>The attachments selected in the attachment context menu.</summary>
     public class AttachmentSelection : COMObject, IEnumerable<Attachment>
     {
         private readonly List<Attachment> attachments;
 
-        public AttachmentSelection(IEnumerable<Attachment> attachments)
+        internal AttachmentSelection(IEnumerable<Attachment> attachments)
         {
             this.attachments = new List<Attachment>(attachments ?? new Attachment[0]);
         }
@@ -584,18 +527,6 @@ namespace NetOffice.OutlookApi
         public int Count
         {
             get { return attachments.Count; }
-        }
-
-        public Attachment this[int Index]
-        {
-            get
-            {
-                if (Index < 1 || Index > attachments.Count)
-                {
-                    throw new COMException("Array index out of bounds.", unchecked((int)0x80020008));
-                }
-                return attachments[Index - 1];
-            }
         }
 
         public IEnumerator<Attachment> GetEnumerator()
@@ -634,37 +565,28 @@ namespace NetOffice.OutlookApi
             ConversationIndex = sent
                 ? string.Format(CultureInfo.InvariantCulture, "01{0:X12}{1:X8}", DateTime.UtcNow.Ticks & 0xFFFFFFFFFFFFL, Interlocked.Increment(ref conversationCounter))
                 : string.Empty;
-            Attachments = new Attachments(this);
+            Attachments = new Attachments();
         }
 
-        public string SenderName { get; set; }
+        public string SenderName { get; internal set; }
 
-        public string SenderEmailAddress { get; set; }
+        public string SenderEmailAddress { get; internal set; }
 
-        public string Subject { get; set; }
+        public string Subject { get; internal set; }
 
-        public string Body { get; set; }
+        internal string Body { get; set; }
 
-        public string To { get; set; }
+        internal string To { get; set; }
 
-        public DateTime ReceivedTime { get; set; }
+        public DateTime ReceivedTime { get; internal set; }
 
         /// <summary>True for a received/sent mail, false for one being composed.</summary>
-        public bool Sent { get; set; }
+        public bool Sent { get; private set; }
 
         /// <summary>Empty for a new mail being composed.</summary>
-        public string ConversationIndex { get; set; }
+        public string ConversationIndex { get; private set; }
 
         public Attachments Attachments { get; private set; }
-
-        /// <summary>The folder holding the mail (null for a mail being composed).</summary>
-        public Folder Parent { get; internal set; }
-
-        /// <summary>True after Save().</summary>
-        public bool Saved { get; private set; }
-
-        /// <summary>Host side: how many times Save() was called.</summary>
-        public int SaveCount { get; private set; }
 
         /// <summary>The inspector for this mail (the same one each time; not shown until displayed).</summary>
         public Inspector GetInspector
@@ -691,8 +613,6 @@ namespace NetOffice.OutlookApi
 
         public void Save()
         {
-            Saved = true;
-            SaveCount++;
         }
 
         /// <summary>Shows the mail in its inspector (see Application.OpenInspector).</summary>
@@ -722,7 +642,7 @@ namespace NetOffice.OutlookApi
         /// Writes the mail to a file: a plain-text rendering (From, To, Subject, Received, Attachments,
         /// blank line, body) for every type, wrapped in minimal HTML for olHTML/olMHTML.
         /// </summary>
-        public void SaveAs(string Path, OlSaveAsType Type = OlSaveAsType.olMSG)
+        public void SaveAs(string Path, OlSaveAsType Type)
         {
             string text = RenderText();
             if (Type == OlSaveAsType.olHTML || Type == OlSaveAsType.olMHTML)
@@ -733,8 +653,7 @@ namespace NetOffice.OutlookApi
             File.WriteAllText(Path, text, new UTF8Encoding(false));
         }
 
-        /// <summary>Host side: the plain-text rendering SaveAs writes.</summary>
-        public string RenderText()
+        private string RenderText()
         {
             var text = new StringBuilder();
             text.Append("From: ").Append(SenderName);
@@ -768,11 +687,6 @@ namespace NetOffice.OutlookApi
             }
             return text.ToString();
         }
-
-        public override string ToString()
-        {
-            return SenderName + ": " + Subject;
-        }
     }
 
     /// <summary>The attachments of a mail (1-based).</summary>
@@ -780,14 +694,11 @@ namespace NetOffice.OutlookApi
     {
         private readonly List<Attachment> attachments = new List<Attachment>();
 
-        internal Attachments(MailItem parent)
+        internal Attachments()
         {
-            Parent = parent;
         }
 
-        public MailItem Parent { get; private set; }
-
-        public int Count
+        internal int Count
         {
             get { return attachments.Count; }
         }
@@ -806,31 +717,21 @@ namespace NetOffice.OutlookApi
         }
 
         /// <summary>Attaches a copy of the file (its bytes are read now).</summary>
-        public Attachment Add(string Source, OlAttachmentType Type = OlAttachmentType.olByValue)
+        public Attachment Add(string Source, OlAttachmentType Type)
         {
             if (!File.Exists(Source))
             {
                 throw new COMException("Cannot find this file. Verify the path and file name are correct. (" + Source + ")", unchecked((int)0x80070002));
             }
-            return Add(System.IO.Path.GetFileName(Source), File.ReadAllBytes(Source), Type);
+            return Add(Path.GetFileName(Source), File.ReadAllBytes(Source));
         }
 
         /// <summary>Host side: attaches the given bytes under the given file name.</summary>
-        public Attachment Add(string fileName, byte[] data, OlAttachmentType type = OlAttachmentType.olByValue)
+        public Attachment Add(string fileName, byte[] data)
         {
-            var attachment = new Attachment(this, fileName, data ?? new byte[0], type);
+            var attachment = new Attachment(fileName, data ?? new byte[0]);
             attachments.Add(attachment);
             return attachment;
-        }
-
-        public void Remove(int Index)
-        {
-            attachments.Remove(this[Index]);
-        }
-
-        internal int IndexOf(Attachment attachment)
-        {
-            return attachments.IndexOf(attachment) + 1;
         }
 
         public IEnumerator<Attachment> GetEnumerator()
@@ -846,54 +747,20 @@ namespace NetOffice.OutlookApi
 
     public class Attachment : COMObject
     {
-        private readonly Attachments owner;
         private readonly byte[] data;
 
-        internal Attachment(Attachments owner, string fileName, byte[] data, OlAttachmentType type)
+        internal Attachment(string fileName, byte[] data)
         {
-            this.owner = owner;
             this.data = (byte[])data.Clone();
             FileName = fileName;
-            DisplayName = fileName;
-            Type = type;
         }
 
         public string FileName { get; private set; }
-
-        public string DisplayName { get; set; }
-
-        public OlAttachmentType Type { get; private set; }
-
-        public int Size
-        {
-            get { return data.Length; }
-        }
-
-        public int Index
-        {
-            get { return owner.IndexOf(this); }
-        }
-
-        public MailItem Parent
-        {
-            get { return owner.Parent; }
-        }
 
         /// <summary>Writes the attachment's bytes to the file.</summary>
         public void SaveAsFile(string Path)
         {
             File.WriteAllBytes(Path, data);
-        }
-
-        /// <summary>Host side: a copy of the attachment's bytes.</summary>
-        public byte[] GetData()
-        {
-            return (byte[])data.Clone();
-        }
-
-        public override string ToString()
-        {
-            return FileName;
         }
     }
 
@@ -910,11 +777,11 @@ namespace NetOffice.OutlookApi
         {
             Application = application;
             CommandBars = new CommandBars();
-            CommandBars.AddBuiltIn("Menu Bar", MsoBarType.msoBarTypeMenuBar, MsoBarPosition.msoBarTop);
-            CommandBars.AddBuiltIn("Standard", MsoBarType.msoBarTypeNormal, MsoBarPosition.msoBarTop);
+            CommandBars.AddBuiltIn("Menu Bar");
+            CommandBars.AddBuiltIn("Standard");
         }
 
-        public Application Application { get; private set; }
+        internal Application Application { get; private set; }
 
         public CommandBars CommandBars { get; private set; }
 
@@ -926,39 +793,10 @@ namespace NetOffice.OutlookApi
             get { return new Selection(selected); }
         }
 
-        public string Caption
-        {
-            get { return (CurrentFolder != null ? CurrentFolder.Name + " - " : string.Empty) + "Outlook"; }
-        }
-
-        /// <summary>Host side: true once Close() was called.</summary>
-        public bool IsClosed { get; private set; }
-
         /// <summary>Gives the explorer the focus (Deactivate on the window that had it, then ActivateEvent).</summary>
         public void Activate()
         {
             Application.SetActiveWindow(this);
-        }
-
-        /// <summary>Host side: the explorer loses the focus to another program (raises DeactivateEvent).</summary>
-        public void Deactivate()
-        {
-            if (ReferenceEquals(Application.ActiveWindow(), this))
-            {
-                Application.SetActiveWindow(null);
-            }
-        }
-
-        /// <summary>Closes the explorer: raises CloseEvent; ActiveExplorer() is null afterwards.</summary>
-        public void Close()
-        {
-            if (IsClosed)
-            {
-                return;
-            }
-            RaiseCloseEvent();
-            IsClosed = true;
-            Application.WindowClosed(this);
         }
 
         /// <summary>Host side: replaces the selection (e.g. mails of the current folder).</summary>
@@ -969,18 +807,6 @@ namespace NetOffice.OutlookApi
             {
                 selected.AddRange(items);
             }
-        }
-
-        internal virtual void RaiseActivateEvent()
-        {
-        }
-
-        internal virtual void RaiseDeactivateEvent()
-        {
-        }
-
-        internal virtual void RaiseCloseEvent()
-        {
         }
     }
 
@@ -1015,6 +841,7 @@ namespace NetOffice.OutlookApi
             remove { deactivate -= value; }
         }
 
+        /// <summary>Never raised: the host does not close the explorer.</summary>
         public event Explorer_CloseEventHandler CloseEvent
         {
             add
@@ -1025,19 +852,14 @@ namespace NetOffice.OutlookApi
             remove { close -= value; }
         }
 
-        internal override void RaiseActivateEvent()
+        internal void RaiseActivateEvent()
         {
             StandIn.Raise(activate, h => ((Explorer_ActivateEventHandler)h)());
         }
 
-        internal override void RaiseDeactivateEvent()
+        internal void RaiseDeactivateEvent()
         {
             StandIn.Raise(deactivate, h => ((Explorer_DeactivateEventHandler)h)());
-        }
-
-        internal override void RaiseCloseEvent()
-        {
-            StandIn.Raise(close, h => ((Explorer_CloseEventHandler)h)());
         }
     }
 
@@ -1051,24 +873,15 @@ namespace NetOffice.OutlookApi
             Application = application;
             CurrentItem = item;
             CommandBars = new CommandBars();
-            CommandBars.AddBuiltIn("Menu Bar", MsoBarType.msoBarTypeMenuBar, MsoBarPosition.msoBarTop);
-            CommandBars.AddBuiltIn("Standard", MsoBarType.msoBarTypeNormal, MsoBarPosition.msoBarTop);
+            CommandBars.AddBuiltIn("Menu Bar");
+            CommandBars.AddBuiltIn("Standard");
         }
 
-        public Application Application { get; private set; }
+        internal Application Application { get; private set; }
 
         public object CurrentItem { get; private set; }
 
         public CommandBars CommandBars { get; private set; }
-
-        public string Caption
-        {
-            get
-            {
-                var mail = CurrentItem as MailItem;
-                return (mail != null && !string.IsNullOrEmpty(mail.Subject) ? mail.Subject : "Untitled") + " - Message";
-            }
-        }
 
         /// <summary>
         /// For a mail: a Word document holding the mail's body (as it was when first asked for);
@@ -1079,8 +892,7 @@ namespace NetOffice.OutlookApi
             get { return Editor; }
         }
 
-        /// <summary>Host side: true while the inspector is shown.</summary>
-        public bool IsOpen { get; internal set; }
+        internal bool IsOpen { get; set; }
 
         /// <summary>Gives the inspector the focus (showing it when it is not shown yet).</summary>
         public void Activate()
@@ -1089,11 +901,10 @@ namespace NetOffice.OutlookApi
         }
 
         /// <summary>
-        /// Closes the inspector as Outlook does: raises the mail's CloseEvent (a handler may cancel),
-        /// then the inspector's CloseEvent; the focus goes to the next inspector or the explorer.
-        /// Returns false when cancelled.
+        /// Closes the inspector as Outlook does: raises the mail's CloseEvent (a handler may cancel);
+        /// the focus goes to the next inspector or the explorer. Returns false when cancelled.
         /// </summary>
-        public bool Close()
+        internal bool Close()
         {
             if (!IsOpen)
             {
@@ -1104,7 +915,6 @@ namespace NetOffice.OutlookApi
             {
                 return false;
             }
-            RaiseCloseEvent();
             Application.Inspectors.Remove((Inspector)this);
             IsOpen = false;
             Application.WindowClosed(this);
@@ -1128,22 +938,6 @@ namespace NetOffice.OutlookApi
             return true;
         }
 
-        /// <summary>Host side: selects characters start..start+length of the mail's editor (length 0: nothing selected).</summary>
-        public void SelectText(int start, int length)
-        {
-            var document = Editor;
-            if (document != null)
-            {
-                document.Application.Selection.SetRange(start, start + length);
-            }
-        }
-
-        /// <summary>Host side: the text selected in the mail's editor ("" when none).</summary>
-        public string SelectedText
-        {
-            get { return Editor == null ? string.Empty : Editor.Application.Selection.Text; }
-        }
-
         private NetOffice.WordApi.Document Editor
         {
             get
@@ -1155,31 +949,17 @@ namespace NetOffice.OutlookApi
                 }
                 if (editor == null)
                 {
-                    var word = new NetOffice.WordApi.Application(false);
-                    editor = word.Documents.Open(new NetOffice.WordApi.Document(word, "Message", mail.Body));
+                    var word = new NetOffice.WordApi.Application();
+                    editor = word.Documents.Open(new NetOffice.WordApi.Document(word, mail.Body));
                 }
                 return editor;
             }
-        }
-
-        internal virtual void RaiseActivateEvent()
-        {
-        }
-
-        internal virtual void RaiseDeactivateEvent()
-        {
-        }
-
-        internal virtual void RaiseCloseEvent()
-        {
         }
     }
 
     public class Inspector : _Inspector
     {
         private Inspector_ActivateEventHandler activate;
-        private Inspector_DeactivateEventHandler deactivate;
-        private Inspector_CloseEventHandler close;
 
         internal Inspector(Application application, object item)
             : base(application, item)
@@ -1196,43 +976,13 @@ namespace NetOffice.OutlookApi
             remove { activate -= value; }
         }
 
-        public event Inspector_DeactivateEventHandler DeactivateEvent
-        {
-            add
-            {
-                deactivate += value;
-                DetachOnDispose(() => deactivate -= value);
-            }
-            remove { deactivate -= value; }
-        }
-
-        public event Inspector_CloseEventHandler CloseEvent
-        {
-            add
-            {
-                close += value;
-                DetachOnDispose(() => close -= value);
-            }
-            remove { close -= value; }
-        }
-
-        internal override void RaiseActivateEvent()
+        internal void RaiseActivateEvent()
         {
             StandIn.Raise(activate, h => ((Inspector_ActivateEventHandler)h)());
         }
-
-        internal override void RaiseDeactivateEvent()
-        {
-            StandIn.Raise(deactivate, h => ((Inspector_DeactivateEventHandler)h)());
-        }
-
-        internal override void RaiseCloseEvent()
-        {
-            StandIn.Raise(close, h => ((Inspector_CloseEventHandler)h)());
-        }
     }
 
-    /// <summary>The open inspectors (1-based, in the order they were last activated: the last is the topmost).</summary>
+    /// <summary>The open inspectors, in the order they were last activated: the last is the topmost.</summary>
     public class Inspectors : COMObject, IEnumerable<Inspector>
     {
         private readonly Application application;
@@ -1253,24 +1003,6 @@ namespace NetOffice.OutlookApi
             application = shared.application;
             this.shared = shared;
             this.owner = owner;
-        }
-
-        public int Count
-        {
-            get { return shared.open.Count; }
-        }
-
-        public Inspector this[object Index]
-        {
-            get
-            {
-                int i = Convert.ToInt32(Index);
-                if (i < 1 || i > shared.open.Count)
-                {
-                    throw new COMException("Array index out of bounds.", unchecked((int)0x80020008));
-                }
-                return shared.open[i - 1];
-            }
         }
 
         public event Inspectors_NewInspectorEventHandler NewInspectorEvent

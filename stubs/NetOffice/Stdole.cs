@@ -1,12 +1,10 @@
 // STAND-IN, not the real thing: a small replacement for the stdole picture types (IPictureDisp,
-// Picture) that Office's command bars and ribbon take. There is no OLE here: a picture simply
-// holds a System.Drawing.Image.
+// Picture) that Office's command bars and ribbon take. A picture simply holds a System.Drawing.Image.
 using System;
 using System.Drawing;
 
 namespace stdole
 {
-    /// <summary>A picture as Office takes it (marker interface in this stand-in).</summary>
     public interface IPictureDisp
     {
     }
@@ -16,7 +14,6 @@ namespace stdole
     {
     }
 
-    /// <summary>The stand-in's picture object: wraps an image.</summary>
     public class StdPicture : Picture
     {
         public StdPicture(Image image)

@@ -3,13 +3,11 @@
 // applications of the process; a .docx opened here shows its core properties (title, subject,
 // author, ...) and the text of its paragraphs. Written for this project's host example and tests.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Threading;
 using System.Xml;
 using NetOffice.OfficeApi;
 using NetOffice.WordApi.Enums;
@@ -49,31 +47,14 @@ namespace NetOffice.WordApi
     {
         private static readonly object ClipboardLock = new object();
         private static string clipboard;
-        private static int runningCount;
 
-        private readonly bool counted;
-        private bool quit;
-
-        /// <summary>Starts a (stand-in) Word.</summary>
         public Application()
-            : this(true)
         {
-        }
-
-        internal Application(bool counted)
-        {
-            this.counted = counted;
-            DisplayAlerts = WdAlertLevel.wdAlertsAll;
-            Visible = counted;
             Documents = new Documents(this);
-            if (counted)
-            {
-                Interlocked.Increment(ref runningCount);
-            }
         }
 
-        /// <summary>Host side: the text on the clipboard shared by all Word applications (null when empty).</summary>
-        public static string ClipboardText
+        /// <summary>The text on the clipboard shared by all Word applications (null when empty).</summary>
+        internal static string ClipboardText
         {
             get
             {
@@ -82,21 +63,6 @@ namespace NetOffice.WordApi
                     return clipboard;
                 }
             }
-        }
-
-        /// <summary>Host side: empties the shared clipboard.</summary>
-        public static void ClearClipboard()
-        {
-            lock (ClipboardLock)
-            {
-                clipboard = null;
-            }
-        }
-
-        /// <summary>Host side: Word applications started with "new Application()" and not yet quit.</summary>
-        public static int RunningCount
-        {
-            get { return runningCount; }
         }
 
         internal static void SetClipboard(string text)
@@ -133,45 +99,21 @@ namespace NetOffice.WordApi
             get { return ActiveDocument.Selection; }
         }
 
-        /// <summary>Closes every document (nothing is saved) and ends this Word.</summary>
-        public void Quit(bool SaveChanges = false)
+        /// <summary>Closes every document (nothing is saved).</summary>
+        public void Quit(bool SaveChanges)
         {
             Documents.CloseAll();
-            if (counted && !quit)
-            {
-                Interlocked.Decrement(ref runningCount);
-            }
-            quit = true;
         }
     }
 
-    public class Documents : COMObject, IEnumerable<Document>
+    public class Documents : COMObject
     {
         private readonly List<Document> documents = new List<Document>();
         private readonly Application application;
-        private int untitled;
 
         internal Documents(Application application)
         {
             this.application = application;
-        }
-
-        public int Count
-        {
-            get { return documents.Count; }
-        }
-
-        /// <summary>1-based.</summary>
-        public Document this[int Index]
-        {
-            get
-            {
-                if (Index < 1 || Index > documents.Count)
-                {
-                    throw new COMException("The requested member of the collection does not exist.", unchecked((int)0x800A1745));
-                }
-                return documents[Index - 1];
-            }
         }
 
         internal Document Active
@@ -182,8 +124,7 @@ namespace NetOffice.WordApi
         /// <summary>A new empty document, which becomes the active one.</summary>
         public Document Add()
         {
-            untitled++;
-            return Open(new Document(application, "Document" + untitled, string.Empty));
+            return Open(new Document(application, string.Empty));
         }
 
         /// <summary>
@@ -196,8 +137,7 @@ namespace NetOffice.WordApi
             {
                 throw new COMException("Sorry, we couldn't find your file. (" + FileName + ")", unchecked((int)0x800A13E9));
             }
-            var document = new Document(application, Path.GetFileName(FileName), string.Empty);
-            document.FullName = Path.GetFullPath(FileName);
+            var document = new Document(application, string.Empty);
             string ext = (Path.GetExtension(FileName) ?? string.Empty).ToLowerInvariant();
             if ((ext == ".docx" || ext == ".docm" || ext == ".dotx" || ext == ".dotm") && OpenXmlReader.TryRead(FileName, document))
             {
@@ -213,11 +153,6 @@ namespace NetOffice.WordApi
             return document;
         }
 
-        internal void Close(Document document)
-        {
-            documents.Remove(document);
-        }
-
         internal void Activate(Document document)
         {
             if (documents.Remove(document))
@@ -230,16 +165,6 @@ namespace NetOffice.WordApi
         {
             documents.Clear();
         }
-
-        public IEnumerator<Document> GetEnumerator()
-        {
-            return new List<Document>(documents).GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
     /// <summary>A document: plain text, a selection, a paragraph format and built-in properties.</summary>
@@ -248,11 +173,9 @@ namespace NetOffice.WordApi
         private string text = string.Empty;
         private readonly DocumentProperties builtInProperties = new DocumentProperties();
 
-        internal Document(Application application, string name, string text)
+        internal Document(Application application, string text)
         {
             Application = application;
-            Name = name;
-            FullName = name;
             Text = text;
             ParagraphFormat = new ParagraphFormat();
             Selection = new Selection(this);
@@ -264,12 +187,8 @@ namespace NetOffice.WordApi
 
         public Application Application { get; private set; }
 
-        public string Name { get; private set; }
-
-        public string FullName { get; internal set; }
-
-        /// <summary>Host side: the document's text. Setting it collapses the selection to the start.</summary>
-        public string Text
+        /// <summary>The document's text. Setting it collapses the selection to the start.</summary>
+        internal string Text
         {
             get { return text; }
             set
@@ -299,22 +218,10 @@ namespace NetOffice.WordApi
             Selection.SetRange(0, text.Length);
         }
 
-        public void Activate()
-        {
-            Application.Documents.Activate(this);
-        }
-
         /// <summary>Writes the document's text to the file (UTF-8).</summary>
         public void SaveAs(string FileName)
         {
             File.WriteAllText(FileName, text, new UTF8Encoding(false));
-            FullName = Path.GetFullPath(FileName);
-            Name = Path.GetFileName(FileName);
-        }
-
-        public void Close(bool SaveChanges = false)
-        {
-            Application.Documents.Close(this);
         }
 
         internal void Replace(int start, int end, string insert)
@@ -333,17 +240,12 @@ namespace NetOffice.WordApi
             this.document = document;
         }
 
-        public Document Document
-        {
-            get { return document; }
-        }
+        internal int Start { get; private set; }
 
-        public int Start { get; private set; }
-
-        public int End { get; private set; }
+        internal int End { get; private set; }
 
         /// <summary>The selected text ("" when the selection is collapsed).</summary>
-        public string Text
+        internal string Text
         {
             get { return document.Text.Substring(Start, End - Start); }
         }
@@ -354,7 +256,7 @@ namespace NetOffice.WordApi
         }
 
         /// <summary>Selects Start..End (clamped to the text).</summary>
-        public void SetRange(int Start, int End)
+        internal void SetRange(int Start, int End)
         {
             int length = document.Text.Length;
             int s = Math.Max(0, Math.Min(length, Start));
