@@ -14,106 +14,54 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
         private const string ProductFolder = "Welvitor";
         private const string SettingsSection = "Settings";
 
-        private readonly Dictionary<string, Dictionary<string, string>> sections = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
-        private readonly List<string> sectionOrder = new List<string>();
+        private readonly Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-        /// <summary>
-        /// A file name alone goes to the application data folder; a full path is used as it is.
-        /// </summary>
+        private readonly string fileName;
+
         public SettingsIniFile(string fileName)
         {
-            if (Path.IsPathRooted(fileName))
-            {
-                FileName = fileName;
-            }
-            else
-            {
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ProductFolder);
-                FileName = Path.Combine(folder, fileName);
-            }
+            this.fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ProductFolder, fileName);
         }
-
-        /// <summary>
-        /// The full path of the INI file.
-        /// </summary>
-        public string FileName { get; private set; }
 
         public void Load()
         {
-            sections.Clear();
-            sectionOrder.Clear();
-
-            if (!File.Exists(FileName))
+            values.Clear();
+            if (!File.Exists(fileName))
             {
                 return;
             }
 
-            Dictionary<string, string> current = null;
-            foreach (string rawLine in File.ReadAllLines(FileName, Encoding.UTF8))
+            foreach (string line in File.ReadAllLines(fileName, Encoding.UTF8))
             {
-                string line = rawLine.Trim();
-                if (line.Length == 0 || line.StartsWith(";") || line.StartsWith("#"))
-                {
-                    continue;
-                }
-
-                if (line.StartsWith("[") && line.EndsWith("]"))
-                {
-                    current = GetSection(line.Substring(1, line.Length - 2).Trim());
-                    continue;
-                }
-
                 int equals = line.IndexOf('=');
-                if (current == null || equals <= 0)
+                if (equals > 0 && !line.StartsWith("["))
                 {
-                    continue;
+                    values[line.Substring(0, equals).Trim()] = Unescape(line.Substring(equals + 1));
                 }
-
-                current[line.Substring(0, equals).Trim()] = Unescape(line.Substring(equals + 1));
             }
         }
 
         public void Save()
         {
             var text = new StringBuilder();
-            foreach (string name in sectionOrder)
+            text.Append('[').Append(SettingsSection).Append(']').AppendLine();
+            foreach (KeyValuePair<string, string> item in values)
             {
-                text.Append('[').Append(name).Append(']').AppendLine();
-                foreach (KeyValuePair<string, string> item in sections[name])
-                {
-                    text.Append(item.Key).Append('=').Append(Escape(item.Value)).AppendLine();
-                }
-
-                text.AppendLine();
+                text.Append(item.Key).Append('=').Append(Escape(item.Value)).AppendLine();
             }
 
-            Directory.CreateDirectory(Path.GetDirectoryName(FileName));
-            File.WriteAllText(FileName, text.ToString(), new UTF8Encoding(false));
+            Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+            File.WriteAllText(fileName, text.ToString(), new UTF8Encoding(false));
         }
 
         public bool TryGetValue(string name, out string value)
         {
-            value = null;
-            Dictionary<string, string> section;
-            return sections.TryGetValue(SettingsSection, out section) && section.TryGetValue(name, out value);
+            return values.TryGetValue(name, out value);
         }
 
         public void SetValue(string name, string value)
         {
-            GetSection(SettingsSection)[name] = value ?? string.Empty;
-        }
-
-        private Dictionary<string, string> GetSection(string name)
-        {
-            Dictionary<string, string> section;
-            if (!sections.TryGetValue(name, out section))
-            {
-                section = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                sections[name] = section;
-                sectionOrder.Add(name);
-            }
-
-            return section;
+            values[name] = value ?? string.Empty;
         }
 
         // Line breaks and backslashes are escaped so that every value stays on its line.
