@@ -436,10 +436,15 @@ namespace NetOffice.OutlookApi
         }
     }
 
-    /// <summary>The items of a folder (1-based).</summary>
-    public class Items : COMObject, IEnumerable<object>
+    /// <summary>A 1-based list of Outlook items, as Items and Selection are.</summary>
+    public abstract class ItemList : COMObject, IEnumerable<object>
     {
-        private readonly List<object> items = new List<object>();
+        protected readonly List<object> items;
+
+        protected ItemList(IEnumerable<object> items)
+        {
+            this.items = new List<object>(items);
+        }
 
         public int Count
         {
@@ -457,11 +462,6 @@ namespace NetOffice.OutlookApi
                 }
                 return items[i - 1];
             }
-        }
-
-        internal void Add(object item)
-        {
-            items.Add(item);
         }
 
         public IEnumerator<object> GetEnumerator()
@@ -475,42 +475,24 @@ namespace NetOffice.OutlookApi
         }
     }
 
-    /// <summary>The items selected in the explorer (1-based).</summary>
-    public class Selection : COMObject, IEnumerable<object>
+    /// <summary>The items of a folder.</summary>
+    public class Items : ItemList
     {
-        private readonly List<object> items;
-
-        public Selection(IEnumerable<object> items)
+        internal Items() : base(new object[0])
         {
-            this.items = new List<object>(items ?? new object[0]);
         }
 
-        public int Count
+        internal void Add(object item)
         {
-            get { return items.Count; }
+            items.Add(item);
         }
+    }
 
-        public object this[object Index]
+    /// <summary>The items selected in the explorer.</summary>
+    public class Selection : ItemList
+    {
+        public Selection(IEnumerable<object> items) : base(items ?? new object[0])
         {
-            get
-            {
-                int i = Convert.ToInt32(Index);
-                if (i < 1 || i > items.Count)
-                {
-                    throw new COMException("Array index out of bounds.", unchecked((int)0x80020008));
-                }
-                return items[i - 1];
-            }
-        }
-
-        public IEnumerator<object> GetEnumerator()
-        {
-            return items.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
