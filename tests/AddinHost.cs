@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Extensibility;
+using Microsoft.Win32;
 using NetOffice.OfficeApi;
 using NetOffice.OutlookApi;
 using NetOffice.OutlookApi.Enums;
@@ -27,6 +28,7 @@ namespace Welvitor.Tests
         public readonly RecordingRibbonUI Ribbon = new RecordingRibbonUI();
         public readonly Folder Inbox;
         public readonly Folder Archive;
+        private readonly RegistryTraces traces = new RegistryTraces(Registry.CurrentUser, @"Software\WELVITOR\PRO");
         private Array custom = new object[0];
 
         public AddinHost(string version = "14.0.0.0", string configDir = null)
@@ -90,6 +92,7 @@ namespace Welvitor.Tests
         public void Dispose()
         {
             Dialogs.Stop();
+            traces.Dispose();
         }
     }
 

@@ -78,20 +78,23 @@ namespace Welvitor.Tests
         {
             string clsid = "CLSID\\{" + typeof(Addin).GUID.ToString().ToUpper() + "}";
             string addinKey = @"Software\Microsoft\Office\Outlook\AddIns\" + Addin.ProdId;
-
-            Addin.RegisterFunction(typeof(Addin));
-            using (var key = Registry.CurrentUser.OpenSubKey(addinKey))
+            using (new RegistryTraces(Registry.CurrentUser, addinKey))
+            using (new RegistryTraces(Registry.ClassesRoot, clsid, @"Interface\{000C0601-0000-0000-C000-000000000046}"))
             {
-                Assert.Equal(3, key.GetValue("LoadBehavior"));
-                Assert.Equal(Strings.AddinFriendlyName, key.GetValue("FriendlyName"));
+                Addin.RegisterFunction(typeof(Addin));
+                using (var key = Registry.CurrentUser.OpenSubKey(addinKey))
+                {
+                    Assert.Equal(3, key.GetValue("LoadBehavior"));
+                    Assert.Equal(Strings.AddinFriendlyName, key.GetValue("FriendlyName"));
+                }
+
+                Assert.NotNull(Registry.ClassesRoot.OpenSubKey(clsid + "\\InprocServer32").GetValue("CodeBase"));
+                Assert.NotNull(Registry.ClassesRoot.OpenSubKey(clsid + "\\Programmable"));
+
+                Addin.UnregisterFunction(typeof(Addin));
+                Assert.Null(Registry.CurrentUser.OpenSubKey(addinKey));
+                Assert.Null(Registry.ClassesRoot.OpenSubKey(clsid + "\\Programmable"));
             }
-
-            Assert.NotNull(Registry.ClassesRoot.OpenSubKey(clsid + "\\InprocServer32").GetValue("CodeBase"));
-            Assert.NotNull(Registry.ClassesRoot.OpenSubKey(clsid + "\\Programmable"));
-
-            Addin.UnregisterFunction(typeof(Addin));
-            Assert.Null(Registry.CurrentUser.OpenSubKey(addinKey));
-            Assert.Null(Registry.ClassesRoot.OpenSubKey(clsid + "\\Programmable"));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Win32;
@@ -9,9 +10,30 @@ using Xunit;
 
 namespace Welvitor.Tests
 {
-    public class CreatorTests
+    public class CreatorTests : IDisposable
     {
+        private const string EngineKey = @"Software\WELVITOR\PRO";
         private readonly string dir = PdfFile.TempDir();
+        private readonly RegistryTraces traces = new RegistryTraces(Registry.CurrentUser, EngineKey);
+        private readonly object pluginLog = Registry.GetValue(@"HKEY_CURRENT_USER\" + EngineKey, "PluginLog", null);
+
+        /// <summary>Puts back the engine's log value that the test found, or deletes it when there was none.</summary>
+        public void Dispose()
+        {
+            using (var key = Registry.CurrentUser.CreateSubKey(EngineKey))
+            {
+                if (pluginLog == null)
+                {
+                    key.DeleteValue("PluginLog", false);
+                }
+                else
+                {
+                    key.SetValue("PluginLog", pluginLog);
+                }
+            }
+
+            traces.Dispose();
+        }
 
         private string Source(string name, string text)
         {
@@ -24,7 +46,7 @@ namespace Welvitor.Tests
         public void SmartCreatorMakesPdfWithSettingsProgressAndLogging()
         {
             string log = Path.Combine(dir, "engine.log");
-            using (var key = Registry.CurrentUser.CreateSubKey(@"Software\WELVITOR\PRO"))
+            using (var key = Registry.CurrentUser.CreateSubKey(EngineKey))
             {
                 key.SetValue("PluginLog", "previous.log");
             }
@@ -44,7 +66,7 @@ namespace Welvitor.Tests
             Assert.Equal("Quarterly report", PdfFile.Info(Path.Combine(dir, "out.pdf"), "Title"));
             Assert.NotEmpty(progress);
             Assert.Contains("report.txt", File.ReadAllText(log));
-            using (var key = Registry.CurrentUser.OpenSubKey(@"Software\WELVITOR\PRO"))
+            using (var key = Registry.CurrentUser.OpenSubKey(EngineKey))
             {
                 Assert.Equal("previous.log", key.GetValue("PluginLog"));
             }
