@@ -34,6 +34,7 @@ namespace Welvitor.Tests
         public AddinHost(string version = "14.0.0.0", string configDir = null)
         {
             Dialogs.Seen.Clear();
+            Dialogs.Messages.Clear();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configDir ?? Path.Combine(Dir, "config"));
             Outlook = new Application(version, "Test User", "test@localhost");
             Inbox = Outlook.Session.AddFolder("Inbox", OlItemType.olMailItem);
@@ -102,6 +103,9 @@ namespace Welvitor.Tests
         private static Timer timer;
         public static readonly List<string> Seen = new List<string>();
 
+        /// <summary>The texts of the message boxes answered.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
         public static void Answer(params Action<Form>[] steps)
         {
             Stop();
@@ -118,6 +122,12 @@ namespace Welvitor.Tests
 
                 last = form;
                 Seen.Add(form.Text);
+                var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                {
+                    Messages.Add((string)text.GetValue(form));
+                }
+
                 queue.Dequeue()(form);
             };
             timer.Start();

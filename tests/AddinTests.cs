@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -70,6 +71,43 @@ namespace Welvitor.Tests
                 host.Outlook.CreateMail("New", "Draft").Display();
                 Assert.True(host.Addin.GetVisible(host.Control("Button_AttachFileAsPDF")));
                 Assert.False(host.Addin.GetVisible(host.Control("SplitButton_CreatePDF")));
+            }
+        }
+
+        [Fact]
+        public void RibbonCreationButtonsSetTheirDataSourceAndReachThe64BitRefusal()
+        {
+            var buttons = new Dictionary<string, PDFDataSourceEnum>
+            {
+                { "Button_CreatePDFFromEmailSelected", PDFDataSourceEnum.Email },
+                { "Button_CreatePDFFromEmail", PDFDataSourceEnum.Email },
+                { "ContextMenuMultipleItemsCreatePDFFromEmail", PDFDataSourceEnum.Email },
+                { "ContextMenuMailItemCreatePDFFromEmail", PDFDataSourceEnum.Email },
+                { "Button_CreatePDFFromFolderSelected", PDFDataSourceEnum.Folder },
+                { "Button_CreatePDFFromFolder", PDFDataSourceEnum.Folder },
+                { "ContextMenuFolderCreatePDFFromFolder", PDFDataSourceEnum.Folder },
+                { "Button_CreatePDFFromTextSelected", PDFDataSourceEnum.Text },
+                { "ContextMenuTextCreatePDFFromSelectedText", PDFDataSourceEnum.Text },
+                { "Button_CreatePDFFromAttachmentsSelected", PDFDataSourceEnum.Attachments },
+                { "Button_CreatePDFFromAttachments", PDFDataSourceEnum.Attachments },
+                { "ContextMenuMultipleItemsCreatePDFFromAttachments", PDFDataSourceEnum.Attachments },
+                { "ContextMenuMailItemCreatePDFFromAttachments", PDFDataSourceEnum.Attachments },
+                { "ContextMenuAttachmentsCreatePDFFromAttachments", PDFDataSourceEnum.SelectedAttachments },
+                { "Button_CreatePDF", PDFDataSourceEnum.SelectedAttachments },
+            };
+            using (var host = new AddinHost())
+            {
+                foreach (var button in buttons)
+                {
+                    Dialogs.Answer(Dialogs.Click("OK"));
+                    host.Addin.OnAction(host.Control(button.Key));
+                    Assert.Equal(button.Value, host.Settings.PDFDataSource);
+                }
+
+                host.Outlook.CreateMail("New", "Draft").Display();
+                Dialogs.Answer(Dialogs.Click("OK"));
+                host.Addin.OnAction(host.Control("Button_AttachFileAsPDF"));
+                Assert.Equal(Enumerable.Repeat(Strings.Msg_Info_Suppress64BitHostApplication, buttons.Count + 1), Dialogs.Messages);
             }
         }
 

@@ -36,6 +36,7 @@ namespace Welvitor.Tests
                 Buttons(menu.Controls).First(b => b.Caption == Strings.Button_CreatePDFFromFolderSelected).Execute();
                 Assert.Equal(PDFDataSourceEnum.Folder, host.Settings.PDFDataSource);
                 Assert.Equal(new[] { Strings.AddinFriendlyName }, Dialogs.Seen);
+                Assert.Equal(new[] { Strings.Msg_Info_Suppress64BitHostApplication }, Dialogs.Messages);
 
                 Dialogs.Answer(Dialogs.Click("Cancel"));
                 Buttons(toolbar.Controls).First(b => b.Caption == Strings.Menu_Settings).Execute();
@@ -71,6 +72,7 @@ namespace Welvitor.Tests
                 buttons[1].Execute();
                 Assert.Equal(PDFDataSourceEnum.Attachments, host.Settings.PDFDataSource);
                 Assert.Equal(new[] { Strings.AddinFriendlyName }, Dialogs.Seen);
+                Assert.Equal(new[] { Strings.Msg_Info_Suppress64BitHostApplication }, Dialogs.Messages);
 
                 host.Outlook.RaiseContextMenuClose(OlContextMenu.olItemContextMenu);
                 Assert.All(buttons, b => Assert.Equal(0, b.ClickHandlerCount));

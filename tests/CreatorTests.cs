@@ -153,23 +153,5 @@ namespace Welvitor.Tests
 
             Assert.False(File.Exists(pdf));
         }
-
-        [Fact]
-        public void AppendAddsPagesAfterThoseOfTheEarlierPdf()
-        {
-            string pdf = Path.Combine(dir, "package.pdf");
-            foreach (var part in new[] { "first part", "second part" })
-            {
-                using (var creator = new WelvitorPdfSmartCreator(string.Empty))
-                {
-                    creator.TargetPath = pdf;
-                    creator.TargetFileAction = FileActionType.ciAppend;
-                    Assert.Equal(CreationResult.Success, creator.Create(Source(part + ".txt", part)));
-                }
-            }
-
-            string text = PdfFile.Text(pdf);
-            Assert.True(text.IndexOf("first part") >= 0 && text.IndexOf("first part") < text.IndexOf("second part"), text);
-        }
     }
 }

@@ -26,8 +26,10 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
 
         public string DocumentAuthor { get; set; } = string.Empty;
 
+        /// <summary>Set by each conversion before it is read; not saved.</summary>
         public string DocumentTitle { get; set; } = string.Empty;
 
+        /// <summary>Set by each conversion before it is read; not saved.</summary>
         public string DocumentSubject { get; set; } = string.Empty;
 
         public Optimization DocumentOptimization { get; set; } = Optimization.Web;
@@ -81,8 +83,6 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
             CreationTaggedPDF = Read("CreationTaggedPDF", CreationTaggedPDF);
             ConvertDocumentSummary = Read("ConvertDocumentSummary", ConvertDocumentSummary);
             DocumentAuthor = Read("DocumentAuthor", DocumentAuthor);
-            DocumentTitle = Read("DocumentTitle", DocumentTitle);
-            DocumentSubject = Read("DocumentSubject", DocumentSubject);
             DocumentOptimization = ReadEnum("DocumentOptimization", DocumentOptimization);
             ColorToGrayscale = Read("ColorToGrayscale", ColorToGrayscale);
             DownsampleDpiColor = ReadEnum("DownsampleDpiColor", DownsampleDpiColor);
@@ -115,8 +115,6 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
             Write("CreationTaggedPDF", CreationTaggedPDF);
             Write("ConvertDocumentSummary", ConvertDocumentSummary);
             Write("DocumentAuthor", DocumentAuthor);
-            Write("DocumentTitle", DocumentTitle);
-            Write("DocumentSubject", DocumentSubject);
             Write("DocumentOptimization", DocumentOptimization);
             Write("ColorToGrayscale", ColorToGrayscale);
             Write("DownsampleDpiColor", DownsampleDpiColor);

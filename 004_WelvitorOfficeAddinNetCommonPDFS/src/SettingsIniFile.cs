@@ -36,7 +36,7 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
                 int equals = line.IndexOf('=');
                 if (equals > 0 && !line.StartsWith("["))
                 {
-                    values[line.Substring(0, equals).Trim()] = Unescape(line.Substring(equals + 1));
+                    values[line.Substring(0, equals).Trim()] = line.Substring(equals + 1);
                 }
             }
         }
@@ -47,7 +47,7 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
             text.Append('[').Append(SettingsSection).Append(']').AppendLine();
             foreach (KeyValuePair<string, string> item in values)
             {
-                text.Append(item.Key).Append('=').Append(Escape(item.Value)).AppendLine();
+                text.Append(item.Key).Append('=').Append(item.Value).AppendLine();
             }
 
             Directory.CreateDirectory(Path.GetDirectoryName(fileName));
@@ -62,32 +62,6 @@ namespace Welvitor.OfficeAddin.Net.Common.PDFSettings
         public void SetValue(string name, string value)
         {
             values[name] = value ?? string.Empty;
-        }
-
-        // Line breaks and backslashes are escaped so that every value stays on its line.
-        private static string Escape(string value)
-        {
-            return value.Replace("\\", "\\\\").Replace("\r", "\\r").Replace("\n", "\\n");
-        }
-
-        private static string Unescape(string value)
-        {
-            var result = new StringBuilder(value.Length);
-            for (int i = 0; i < value.Length; i++)
-            {
-                char c = value[i];
-                if (c == '\\' && i + 1 < value.Length)
-                {
-                    char next = value[++i];
-                    result.Append(next == 'r' ? '\r' : next == 'n' ? '\n' : next);
-                }
-                else
-                {
-                    result.Append(c);
-                }
-            }
-
-            return result.ToString();
         }
     }
 }

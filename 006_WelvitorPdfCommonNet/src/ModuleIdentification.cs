@@ -12,14 +12,6 @@ namespace Welvitor.PdfCommon.Net
             _name = name;
         }
 
-        /// <summary>
-        /// Name of the module
-        /// </summary>
-        public string Name
-        {
-            get { return _name; }
-        }
-
         public override string ToString()
         {
             return _name;

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Net;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -621,18 +620,12 @@ namespace NetOffice.OutlookApi
         }
 
         /// <summary>
-        /// Writes the mail to a file: a plain-text rendering (From, To, Subject, Received, Attachments,
-        /// blank line, body) for every type, wrapped in minimal HTML for olHTML/olMHTML.
+        /// Writes the mail to a file as plain text (From, To, Subject, Received, Attachments, blank
+        /// line, body), whatever the type.
         /// </summary>
         public void SaveAs(string Path, OlSaveAsType Type)
         {
-            string text = RenderText();
-            if (Type == OlSaveAsType.olHTML || Type == OlSaveAsType.olMHTML)
-            {
-                text = "<html><head><meta charset=\"utf-8\"><title>" + WebUtility.HtmlEncode(Subject) + "</title></head><body><pre>"
-                    + WebUtility.HtmlEncode(text) + "</pre></body></html>\n";
-            }
-            File.WriteAllText(Path, text, new UTF8Encoding(false));
+            File.WriteAllText(Path, RenderText(), new UTF8Encoding(false));
         }
 
         private string RenderText()

@@ -1,7 +1,7 @@
 // STAND-IN, not the real thing: a small in-memory replacement for Word's object model under the
 // names the add-in uses. Documents hold plain text; one clipboard is shared by all Word
 // applications of the process; a .docx opened here shows its core properties (title, subject,
-// author, ...) and the text of its paragraphs. Written for this project's host example and tests.
+// author). Written for this project's host example and tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -128,8 +128,8 @@ namespace NetOffice.WordApi
         }
 
         /// <summary>
-        /// Opens a file: a .docx/.docm/.dotx/.dotm gives the text of its paragraphs and its core
-        /// properties; any other file is read as text. Throws when the file does not exist.
+        /// Opens a file: a .docx/.docm/.dotx/.dotm gives its core properties (no text); any other
+        /// file is read as text. Throws when the file does not exist.
         /// </summary>
         public Document OpenNoRepairDialog(string FileName)
         {
@@ -179,7 +179,7 @@ namespace NetOffice.WordApi
             Text = text;
             ParagraphFormat = new ParagraphFormat();
             Selection = new Selection(this);
-            foreach (var property in new[] { "Title", "Subject", "Author", "Keywords", "Comments", "Last Author", "Category" })
+            foreach (var property in new[] { "Title", "Subject", "Author" })
             {
                 builtInProperties.Set(property, string.Empty);
             }
@@ -201,7 +201,7 @@ namespace NetOffice.WordApi
             }
         }
 
-        /// <summary>A DocumentProperties (Title, Subject, Author, Keywords, Comments, Last Author, Category).</summary>
+        /// <summary>A DocumentProperties (Title, Subject, Author).</summary>
         public object BuiltInDocumentProperties
         {
             get { return builtInProperties; }
@@ -303,7 +303,7 @@ namespace NetOffice.WordApi
         public float LineUnitAfter { get; set; }
     }
 
-    /// <summary>Reads the core properties and paragraph text of a WordprocessingML package.</summary>
+    /// <summary>Reads the title, subject and author of a WordprocessingML package.</summary>
     internal static class OpenXmlReader
     {
         internal static bool TryRead(string path, Document document)
@@ -313,12 +313,10 @@ namespace NetOffice.WordApi
                 using (var stream = File.OpenRead(path))
                 using (var zip = new ZipArchive(stream, ZipArchiveMode.Read))
                 {
-                    var body = zip.GetEntry("word/document.xml");
-                    if (body == null)
+                    if (zip.GetEntry("word/document.xml") == null)
                     {
                         return false;
                     }
-                    document.Text = ReadText(Load(body));
 
                     var core = zip.GetEntry(CorePropertiesPath(zip) ?? "docProps/core.xml");
                     if (core != null)
@@ -381,57 +379,11 @@ namespace NetOffice.WordApi
                     case "title": name = "Title"; break;
                     case "subject": name = "Subject"; break;
                     case "creator": name = "Author"; break;
-                    case "keywords": name = "Keywords"; break;
-                    case "description": name = "Comments"; break;
-                    case "lastModifiedBy": name = "Last Author"; break;
-                    case "category": name = "Category"; break;
                 }
                 if (name != null)
                 {
                     properties.Set(name, node.InnerText);
                 }
-            }
-        }
-
-        private static string ReadText(XmlDocument xml)
-        {
-            var text = new StringBuilder();
-            Walk(xml.DocumentElement, text);
-            return text.ToString();
-        }
-
-        private static void Walk(XmlNode node, StringBuilder text)
-        {
-            if (node == null)
-            {
-                return;
-            }
-            switch (node.LocalName)
-            {
-                case "pPr":
-                case "rPr":
-                    return;
-                case "t":
-                    text.Append(node.InnerText);
-                    return;
-                case "tab":
-                    text.Append('\t');
-                    return;
-                case "br":
-                case "cr":
-                    text.Append('\n');
-                    return;
-            }
-            foreach (XmlNode child in node.ChildNodes)
-            {
-                if (child.NodeType == XmlNodeType.Element)
-                {
-                    Walk(child, text);
-                }
-            }
-            if (node.LocalName == "p")
-            {
-                text.Append('\n');
             }
         }
     }

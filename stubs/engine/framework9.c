@@ -206,13 +206,7 @@ static int create(const char *kind, const uint16_t *fileName, void **handle)
     return ST_SUCCESS;
 }
 
-int PDFCreatorCreateDefaultPrintProvider(const uint16_t *f, void **h) { return create("default", f, h); }
 int PDFCreatorCreatePrintProvider(const uint16_t *f, void **h) { return create("smart", f, h); }
-int PDFCreatorCreateMSWordPrintProviderFromFile(const uint16_t *f, void **h) { return create("Word", f, h); }
-int PDFCreatorCreateExcelPrintProviderFromFile(const uint16_t *f, void **h) { return create("Excel", f, h); }
-int PDFCreatorCreatePowerPointPrintProviderFromFile(const uint16_t *f, void **h) { return create("PowerPoint", f, h); }
-int PDFCreatorCreateHtmlPrintProviderFromFile(const uint16_t *f, void **h) { return create("Html", f, h); }
-int PDFCreatorCreateImagePrintProviderFromFile(const uint16_t *f, void **h) { return create("Image", f, h); }
 int PDFCreatorCreateOutlookPrintProviderFromFile(const uint16_t *f, void **h) { return create("Outlook", f, h); }
 
 int PDFCreatorCreateOutlookPrintProviderFromObject(void *comObject, void **handle)
@@ -273,40 +267,6 @@ int PDFCreatorSetOption(void *handle, const uint16_t *name, variant_t v)
         o->name = key;
     }
     o->value = text;
-    return ST_SUCCESS;
-}
-
-int PDFCreatorGetOption(void *handle, const uint16_t *name, variant_t *v)
-{
-    provider_t *p = handle;
-    if (!p || !name || !v) return ST_BADDATA;
-    char *key = u16_to_utf8(name);
-    const char *val = option(p, key);
-    free(key);
-    if (!val) return ST_FAIL;
-    memset(v, 0, sizeof *v);
-    char *end;
-    long n = strtol(val, &end, 10);
-    if (*val && !*end && n >= INT32_MIN && n <= INT32_MAX) {
-        v->vt = VT_I4;
-        v->u.lVal = (int32_t)n;
-        return ST_SUCCESS;
-    }
-    /* a BSTR as Mono allocates it: byte length in the 4 bytes before the characters */
-    buf_t w = {0};
-    bput(&w, "\0\0\0\0", 4);
-    for (const unsigned char *s = (const unsigned char *)val; *s; ) {
-        uint32_t c = utf8_next(&s);
-        uint16_t u[2] = { (uint16_t)c, 0 };
-        int k = 1;
-        if (c >= 0x10000) { c -= 0x10000; u[0] = 0xD800 + (c >> 10); u[1] = 0xDC00 + (c & 0x3FF); k = 2; }
-        bput(&w, u, 2 * k);
-    }
-    bput(&w, "\0\0", 2);
-    uint32_t bytes = (uint32_t)(w.n - 6);
-    memcpy(w.p, &bytes, 4);
-    v->vt = VT_BSTR;
-    v->u.bstrVal = (uint16_t *)(w.p + 4);
     return ST_SUCCESS;
 }
 

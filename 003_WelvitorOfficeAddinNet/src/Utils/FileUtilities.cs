@@ -130,7 +130,7 @@ namespace Welvitor.OfficeAddin.Net.Utils
         }
 
         /// <summary>
-        /// Checks that files can be saved in a folder; the folder is created if it does not exist.
+        /// Checks that files can be saved in a folder.
         /// </summary>
         /// <param name="directory">The folder; on return, its full name.</param>
         /// <returns>True if the folder exists and is writable; otherwise, false.</returns>
@@ -144,10 +144,6 @@ namespace Welvitor.OfficeAddin.Net.Utils
             try
             {
                 directory = Path.GetFullPath(directory);
-                if (!Directory.Exists(directory))
-                {
-                    Directory.CreateDirectory(directory);
-                }
 
                 // Write and remove a probe file to see whether the user may save in the folder.
                 var probeFile = Path.Combine(directory, Path.GetRandomFileName());

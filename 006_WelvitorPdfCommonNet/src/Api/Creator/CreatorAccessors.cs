@@ -226,10 +226,7 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
 		{
 			try
 			{
-				NativeVariant variant = ToNativeVariant(value);
-				EngineState state = NativeMethods.PDFCreatorGetOption(handle, option, ref variant);
-				value = FromNativeVariant(variant);
-				return state;
+				return NativeMethods.PDFCreatorGetOption(handle, option, ref value);
 			}
 			catch (Exception exception)
 			{
@@ -392,20 +389,6 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
 			{
 				Marshal.GetNativeVariantForObject(value, buffer);
 				return (NativeVariant)Marshal.PtrToStructure(buffer, typeof(NativeVariant));
-			}
-			finally
-			{
-				Marshal.FreeCoTaskMem(buffer);
-			}
-		}
-
-		private static object FromNativeVariant(NativeVariant variant)
-		{
-			IntPtr buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(NativeVariant)));
-			try
-			{
-				Marshal.StructureToPtr(variant, buffer, false);
-				return Marshal.GetObjectForNativeVariant(buffer);
 			}
 			finally
 			{

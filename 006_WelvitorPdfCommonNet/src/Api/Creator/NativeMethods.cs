@@ -43,13 +43,12 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
         internal static extern EngineState PDFCreatorCreatePrintProvider([MarshalAs(UnmanagedType.LPWStr)]String fileName, ref CreatorHandle handle);
 
         /// <summary>
-        /// The value is a VARIANT that the caller builds in managed code (Mono cannot marshal an
-        /// Object as a VARIANT), and because it is passed by ref the native side can write a
-        /// different value back into it.
+        /// An Object parameter is marshaled as a VARIANT by default, and because it is passed by
+        /// ref the native side can write a different value back into it.
         /// </summary>
         [DllImport("..\\..\\Framework9.dll", CallingConvention = CallingConvention.Cdecl)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "PDF", Justification = "Native code dependencies")]
-        internal static extern EngineState PDFCreatorGetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)]String option, ref NativeVariant value);
+        internal static extern EngineState PDFCreatorGetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)]String option, ref Object value);
 
         [DllImport("..\\..\\Framework9.dll", CallingConvention = CallingConvention.Cdecl)]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "PDF", Justification = "Native code dependencies")]
