@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using NetOffice.OfficeApi;
 using NetOffice.OutlookApi.Enums;
@@ -42,6 +44,10 @@ namespace Welvitor.Tests
                 Buttons(toolbar.Controls).First(b => b.Caption == Strings.Menu_Settings).Execute();
                 Assert.Equal(Strings.Dlg_AdvancedSettings_Title, Dialogs.Seen.Last());
 
+                // Outlook 2003 has no ribbon: opening, activating and closing windows must not throw.
+                var stderr = Console.Error;
+                var handlerErrors = new StringWriter();
+                Console.SetError(handlerErrors);
                 var inspector = host.Outlook.OpenInspector(host.Mail(2));
                 var inspectorMenu = (CommandBarPopup)inspector.CommandBars["Menu Bar"].Controls[Strings.Menu_Welvitor];
                 Assert.Contains(Strings.Button_CreatePDFFromTextSelected, Buttons(inspectorMenu.Controls).Select(b => b.Caption));
@@ -50,6 +56,8 @@ namespace Welvitor.Tests
                 var held = data.CommandBarButtonList.ToArray();
 
                 host.Mail(2).Close();
+                Console.SetError(stderr);
+                Assert.Equal(string.Empty, handlerErrors.ToString());
                 Assert.Empty(data.CommandBarButtonList);
                 Assert.All(held, b => Assert.Equal(0, b.ClickHandlerCount));
 

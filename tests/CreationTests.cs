@@ -20,7 +20,8 @@ namespace Welvitor.Tests
         {
             using (var host = new AddinHost())
             {
-                host.Outlook.ActiveExplorer().Select(host.Mail(1), host.Mail(2));
+                host.Inbox.AddItem("a meeting request");
+                host.Outlook.ActiveExplorer().Select(host.Mail(1), host.Mail(2), host.Inbox.Items[4]);
                 Dialogs.Answer(Dialogs.Folder(host.Dir));
                 host.CreatePDFBehindCheck(PDFDataSourceEnum.Email);
 
@@ -54,6 +55,7 @@ namespace Welvitor.Tests
             using (var host = new AddinHost())
             {
                 host.Outlook.ActiveExplorer().CurrentFolder = host.Archive;
+                host.Archive.AddItem("a meeting request");
                 Dialogs.Answer(Dialogs.Click("Yes"), Dialogs.Files(Path.Combine(host.Dir, "archive.pdf")));
                 host.CreatePDFBehindCheck(PDFDataSourceEnum.Folder);
 
@@ -86,6 +88,8 @@ namespace Welvitor.Tests
         {
             using (var host = new AddinHost())
             {
+                host.Inbox.AddItem("a meeting request");
+                host.Outlook.ActiveExplorer().Select(host.Mail(1), host.Inbox.Items[4]);
                 Dialogs.Answer(Dialogs.Folder(host.Dir));
                 host.CreatePDFBehindCheck(PDFDataSourceEnum.Attachments);
 

@@ -278,9 +278,10 @@ namespace Welvitor.OfficeAddin.Net
                 }
                 regkeyInterface.Close();
 
-                Microsoft.Win32.Registry.ClassesRoot.CreateSubKey("CLSID\\{" + type.GUID.ToString().ToUpper() + "}\\Programmable");
+                Microsoft.Win32.Registry.ClassesRoot.CreateSubKey("CLSID\\{" + type.GUID.ToString().ToUpper() + "}\\Programmable").Close();
 
                 Microsoft.Win32.RegistryKey officeAddinKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(AddinOfficeRegistryKey + ProdId);
+                officeAddinKey.Close();
                 officeAddinKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(AddinOfficeRegistryKey + ProdId, true);
                 officeAddinKey.SetValue("LoadBehavior", Convert.ToInt32(3));
                 officeAddinKey.SetValue("FriendlyName", Properties.Strings.AddinFriendlyName);
@@ -408,7 +409,7 @@ namespace Welvitor.OfficeAddin.Net
         private void OnActivate()
         {
             this.IsActiveExplorerInFocus = true;
-            this.RibbonUi.InvalidateControl(ButtonCreatePDFFromTextSelectedId);
+            this.RibbonUi?.InvalidateControl(ButtonCreatePDFFromTextSelectedId);
         }
 
         private void OnDeactivate()
@@ -438,21 +439,20 @@ namespace Welvitor.OfficeAddin.Net
                 if (data != null)
                 {
                     data.ActiveMailItem = inspector.CurrentItem as MailItem;
-                    data.ActiveMailItem.CloseEvent += new MailItem_CloseEventHandler(this.MailItemOnCloseEvent);
+                    data.ActiveMailItem.CloseEvent += data.CloseEventHandler = (ref bool cancel) => this.MailItemOnCloseEvent(inspector, ref cancel);
                 }
             }
 
-            this.RibbonUi.Invalidate();
+            this.RibbonUi?.Invalidate();
         }
 
         private void InspectorOnActivateEvent()
         {
-            this.RibbonUi.InvalidateControl(ButtonCreatePDFFromTextSelectedId);
+            this.RibbonUi?.InvalidateControl(ButtonCreatePDFFromTextSelectedId);
         }
 
-        private void MailItemOnCloseEvent(ref bool cancel)
+        private void MailItemOnCloseEvent(_Inspector closingInspector, ref bool cancel)
         {
-            _Inspector closingInspector = this.OutlookApplication.ActiveInspector();
             if (this.classicUI != null)
             {
                 this.classicUI.ReleaseInspectorResources(closingInspector);
@@ -461,10 +461,11 @@ namespace Welvitor.OfficeAddin.Net
             InspectorData data = InspectorDataHolder.GetData(closingInspector);
             if (data != null)
             {
-                data.ActiveMailItem.CloseEvent -= new MailItem_CloseEventHandler(this.MailItemOnCloseEvent);
+                data.ActiveMailItem.CloseEvent -= data.CloseEventHandler;
             }
 
             ((Inspector)closingInspector).ActivateEvent -= new Inspector_ActivateEventHandler(this.InspectorOnActivateEvent);
+            InspectorDataHolder.RemoveData(closingInspector);
         }
         #endregion
 

@@ -131,6 +131,7 @@ namespace Welvitor.OfficeAddin.Net
             {
                 SettingsSecurePDF.Load();
             }
+            csdialog.Dispose();
             return sdres == DialogResult.OK;
         }
 
@@ -154,12 +155,13 @@ namespace Welvitor.OfficeAddin.Net
             if (asdres == DialogResult.OK)
             {
                 SettingsCreatePDF.Save();
-                Addin.RibbonUi.Invalidate();
+                Addin.RibbonUi?.Invalidate();
             }
             else
             {
                 SettingsCreatePDF.Load();
             }
+            asdialog.Dispose();
             return asdres == DialogResult.OK;
         }
 
@@ -247,11 +249,12 @@ namespace Welvitor.OfficeAddin.Net
 
         private void ApplyWordDocumentSpecificSettings(WelvitorPdfSmartCreator smartCreator, string sourceFullName)
         {
+            NetOffice.WordApi.Application wordApplication = null;
             try
             {
                 // Read Document Summary stored in the Word document
 
-                var wordApplication = new NetOffice.WordApi.Application();
+                wordApplication = new NetOffice.WordApi.Application();
                 wordApplication.DisplayAlerts = NetOffice.WordApi.Enums.WdAlertLevel.wdAlertsNone;
                 wordApplication.Visible = false;
                 NetOffice.WordApi.Document wordDocument = wordApplication.Documents.OpenNoRepairDialog(sourceFullName);
@@ -271,12 +274,19 @@ namespace Welvitor.OfficeAddin.Net
                         smartCreator.DocumentAuthor = (string)prop.Value;
                     }
                 }
-                wordApplication.Quit(false);
             }
             catch (System.Exception ex)
             {
                 string msg = string.Format("{0}{1}{1}{2}", Strings.Msg_Error_ErrorOccured, Environment.NewLine, ex.Message);
                 MessageBox.Show(msg, Strings.AddinFriendlyName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                if (wordApplication != null)
+                {
+                    wordApplication.Quit(false);
+                    wordApplication.Dispose();
+                }
             }
         }
     }

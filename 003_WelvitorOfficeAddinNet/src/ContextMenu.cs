@@ -43,7 +43,7 @@ namespace Welvitor.OfficeAddin.Net
         void OnFolderContextMenuDisplayEvent(CommandBar commandBar, NetOffice.OutlookApi.Folder Folder)
         {
             // Only if a mail folder is selected - Show Create PDF menu
-            if (addin.ActiveExplorer.CurrentFolder.DefaultItemType == NetOffice.OutlookApi.Enums.OlItemType.olMailItem)
+            if (Folder.DefaultItemType == NetOffice.OutlookApi.Enums.OlItemType.olMailItem)
             {
                 // PDF Data source is an outlook folder
                 long dataSource = 0x0002;

@@ -150,8 +150,7 @@ namespace Welvitor.OfficeAddin.Net.Connect
                             if (null == oItem && ".ics" == Path.GetExtension(sFileName).ToLower())
                             {
                                 string text = System.IO.File.ReadAllText(sFileName);
-                                text = text.ToUpper();
-                                text = text.Replace("METHOD:PUBLISH", "X-MS-OLK-FORCEINSPECTOROPEN:TRUE\r\nMETHOD:PUBLISH");
+                                text = System.Text.RegularExpressions.Regex.Replace(text, "METHOD:PUBLISH", "X-MS-OLK-FORCEINSPECTOROPEN:TRUE\r\n$0", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                                 System.IO.File.WriteAllText(sFileName, text);
                                 oItem = oNS.OpenSharedItem(sFileName);
                             }

@@ -172,9 +172,9 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
 
             try
             {
-                SaveAttachmentToTempFile(attachment, cfi);
+                var saved = SaveAttachmentToTempFile(attachment, cfi);
                 var ext = Path.GetExtension(cfi.TempFullName.ToLower());
-                success = AllowableExtToCreatePDF(ext) ? ConvertTempFileToPDF(cfi) : true;
+                success = AllowableExtToCreatePDF(ext) ? ConvertTempFileToPDF(cfi) : saved;
             }
             finally
             {
@@ -242,7 +242,11 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
                 mailItem.Save();
                 mailItem.Display(false);
             }
-            catch { }
+            catch (Exception exception)
+            {
+                var message = string.Format("{0}{1}{1}{2}", Strings.Msg_Error_ErrorOccured, Environment.NewLine, exception.Message);
+                MessageBox.Show(message, Strings.AddinFriendlyName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -385,7 +389,7 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
 
             var mailItemList = new List<MailItem>();
 
-            foreach (MailItem mailItem in explorerSelection)
+            foreach (MailItem mailItem in explorerSelection.OfType<MailItem>())
             {
                 mailItemList.Add(mailItem);
             }
@@ -416,7 +420,7 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
 
             var mailItemList = new List<MailItem>();
 
-            foreach (MailItem mailItem in mailItems)
+            foreach (MailItem mailItem in mailItems.OfType<MailItem>())
             {
                 mailItemList.Add(mailItem);
             }
@@ -494,8 +498,11 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
 
             for (int i = 1; i <= explorerSelection.Count; i++)
             {
-                var mailItem = (NetOffice.OutlookApi.MailItem)explorerSelection[i];
-                attachmentlist.AddRange(mailItem.Attachments);
+                var mailItem = explorerSelection[i] as NetOffice.OutlookApi.MailItem;
+                if (mailItem != null)
+                {
+                    attachmentlist.AddRange(mailItem.Attachments);
+                }
             }
 
             return attachmentlist;
@@ -549,9 +556,10 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
 
             cfi.TempFileExt = ".doc";
 
+            NetOffice.WordApi.Application wordApp = null;
             try
             {
-                var wordApp = new NetOffice.WordApi.Application();
+                wordApp = new NetOffice.WordApi.Application();
                 wordApp.DisplayAlerts = NetOffice.WordApi.Enums.WdAlertLevel.wdAlertsNone;
                 wordApp.Visible = false;
 
@@ -564,13 +572,19 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
                 wordApp.Selection.ParagraphFormat.LineUnitAfter = 0.01f;
 
                 wordDoc.SaveAs(cfi.TempFullName);
-                wordApp.Quit(false);
             }
             catch (Exception exception)
             {
                 var message = string.Format("{0}{1}{1}{2}", Strings.Msg_Error_ErrorOccured, Environment.NewLine, exception.Message);
                 MessageBox.Show(message, Strings.AddinFriendlyName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
+            }
+            finally
+            {
+                if (wordApp != null)
+                {
+                    wordApp.Quit(false);
+                }
             }
 
             return true;

@@ -33,5 +33,13 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
         /// The command bar button list.
         /// </value>
         public List<CommandBarButton> CommandBarButtonList { get; set; }
+
+        /// <summary>
+        /// Gets or sets the handler of the active mail item's close event, which knows its inspector.
+        /// </summary>
+        /// <value>
+        /// The close event handler.
+        /// </value>
+        public MailItem_CloseEventHandler CloseEventHandler { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using NetOffice.OutlookApi;
 
 namespace Welvitor.OfficeAddin.Net.MSOutlook
@@ -45,6 +46,19 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
             }
 
             return data;
+        }
+
+        /// <summary>
+        /// Removes the data of a closing inspector.
+        /// </summary>
+        /// <param name="inspector">The inspector.</param>
+        public static void RemoveData(_Inspector inspector)
+        {
+            InspectorData data = GetData(inspector);
+            foreach (MailItem mailItem in dict.Where(keyValuePair => keyValuePair.Value == data).Select(keyValuePair => keyValuePair.Key).ToList())
+            {
+                dict.Remove(mailItem);
+            }
         }
 
         /// <summary>

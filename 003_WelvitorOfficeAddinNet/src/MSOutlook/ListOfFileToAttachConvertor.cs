@@ -99,8 +99,8 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
                  outputPath = GetSourceFileName(entity);
             }
 
-            //If it is PDFPackage, only attach files which are the last one in package.
-            if (!cfi.IsPDFPackage || (cfi.IsPDFPackage && cfi.IsLastInPackage || !isAttach))
+            //If it is PDFPackage, only attach files which are the last one in package; a failed conversion attaches nothing.
+            if (success && (!cfi.IsPDFPackage || (cfi.IsPDFPackage && cfi.IsLastInPackage || !isAttach)))
             {
                 addinManager.AttachFileToEmail(outputPath);
             }

@@ -96,62 +96,68 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
         /// <exception cref="OutOfMemoryException">Native layer allocation failure.</exception>
         public CreationResult Create(string fileName)
         {
-            // Returns the log path that was stored before; the last step of Create hands it back
-            // to EnableNativeLogging.
+            // Returns the log path that was stored before; Create hands it back to
+            // EnableNativeLogging on every way out.
             string oldLogFilePath = EnableNativeLogging(_logFilePath);
-            EngineState state = CreatorAccessors.SetTargetPrinter(Identification, _printerName);
-            if (state != EngineState.Success)
+            try
             {
-                _result = CheckError(state, "SetTargetPrinter");
-                return _result;
-            }
-
-            state = CreateEngine(fileName, ref _handle);
-            if (state != EngineState.Success)
-            {
-                _result = CheckError(state, "CreateEngine");
-                return _result;
-            }
-
-            state = _handle.AttachCallback(_progress);
-            if (state != EngineState.Success)
-            {
-                _result = CheckError(state, "AttachCallback");
-                return _result;
-            }
-
-            // The settings are read at this point, and the state returned for each option is not
-            // checked here.
-            ProvideOptionsToEngine();
-            state = CreatorAccessors.Print(Identification, _handle);
-            if (state != EngineState.Success)
-            {
-                _result = CheckError(state, "Print");
-                return _result;
-            }
-
-            int result = 0;
-            // GetCreationResult fills result by ref. The value is then checked as a
-            // NativeCreationResult and mapped to the managed enum.
-            state = CreatorAccessors.GetCreationResult(Identification, _handle, ref result);
-            if (state != EngineState.Success)
-            {
-                _result = CheckError(state, "GetCreationResult");
-            }
-            else
-            {
-                NativeCreationResult creationResult = Validator.CheckEnumValue((NativeCreationResult)result, Identification);
-                _result = creationResult.NativeToManaged();
-                if (_result == CreationResult.Success)
+                EngineState state = CreatorAccessors.SetTargetPrinter(Identification, _printerName);
+                if (state != EngineState.Success)
                 {
-                    RaiseKissEventCreationSuccess();
+                    _result = CheckError(state, "SetTargetPrinter");
+                    return _result;
                 }
-            }
 
-            // If the previous path came back empty or null, this call writes nothing to the
-            // registry.
-            EnableNativeLogging(oldLogFilePath);
-            return _result;
+                state = CreateEngine(fileName, ref _handle);
+                if (state != EngineState.Success)
+                {
+                    _result = CheckError(state, "CreateEngine");
+                    return _result;
+                }
+
+                state = _handle.AttachCallback(_progress);
+                if (state != EngineState.Success)
+                {
+                    _result = CheckError(state, "AttachCallback");
+                    return _result;
+                }
+
+                // The settings are read at this point, and the state returned for each option is not
+                // checked here.
+                ProvideOptionsToEngine();
+                state = CreatorAccessors.Print(Identification, _handle);
+                if (state != EngineState.Success)
+                {
+                    _result = CheckError(state, "Print");
+                    return _result;
+                }
+
+                int result = 0;
+                // GetCreationResult fills result by ref. The value is then checked as a
+                // NativeCreationResult and mapped to the managed enum.
+                state = CreatorAccessors.GetCreationResult(Identification, _handle, ref result);
+                if (state != EngineState.Success)
+                {
+                    _result = CheckError(state, "GetCreationResult");
+                }
+                else
+                {
+                    NativeCreationResult creationResult = Validator.CheckEnumValue((NativeCreationResult)result, Identification);
+                    _result = creationResult.NativeToManaged();
+                    if (_result == CreationResult.Success)
+                    {
+                        RaiseKissEventCreationSuccess();
+                    }
+                }
+
+                return _result;
+            }
+            finally
+            {
+                // If the previous path came back empty or null, this call writes nothing to the
+                // registry.
+                EnableNativeLogging(oldLogFilePath);
+            }
         }
 
         /// <summary>
@@ -236,6 +242,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
                     }
 
                     welvitorLogKey.Flush();
+                    welvitorLogKey.Close();
                 }
             }
             catch (Exception ex)
