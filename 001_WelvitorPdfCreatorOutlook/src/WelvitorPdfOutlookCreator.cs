@@ -13,8 +13,8 @@ using Welvitor.PdfCommon.Net.Api.Creator;
 namespace Welvitor.PdfCreator.Outlook
 {
 	/// <summary>
-	/// Class <c>WelvitorPdfOutlookCreator</c> represents Creator class, which calls .createOutlook...
-	/// functions from nitrocreatorcp.dll library.
+	/// Class <c>WelvitorPdfOutlookCreator</c> represents Creator class, which calls the CreateOutlook...
+	/// functions of the native engine (Framework9.dll).
 	/// </summary>
 	public class WelvitorPdfOutlookCreator : OfficeCreatorBase
 	{
@@ -65,8 +65,8 @@ namespace Welvitor.PdfCreator.Outlook
 				// With false, GetTypeFromProgID returns null instead of throwing when the ProgID
 				// is not registered, and CreateInstance then throws on null, which the catch
 				// swallows.
-				Type OutlookType = Type.GetTypeFromProgID("Outlook.Application", false);
-				Object OutlookApp = Activator.CreateInstance(OutlookType);
+				Type outlookType = Type.GetTypeFromProgID("Outlook.Application", false);
+				Activator.CreateInstance(outlookType);
 			} catch (Exception) {
 				// If this fails, then outlook is not installed.
 			}
@@ -87,16 +87,16 @@ namespace Welvitor.PdfCreator.Outlook
    /// <summary>
    /// Create engine from an Outlook object.
    /// </summary>
-   /// <param name="wordDocument">Outlook object</param>
+   /// <param name="outlookObject">Outlook object</param>
    /// <returns><see cref="Welvitor.PdfCommon.Net.Enums.EngineState" /></returns>
    /// 
-   public EngineState CreateEngine(object wordDocument)
+   public EngineState CreateEngine(object outlookObject)
    {
        // Handle is a property and cannot be passed by ref, so it goes through a local. It is
        // written back even when creation fails.
        CreatorHandle handle = Handle;
        EngineState state = CreatorAccessors.CreateOutlookFromObject(
-           Identification, wordDocument, ref handle);
+           Identification, outlookObject, ref handle);
 
        Handle = handle;
        return state;
