@@ -9,9 +9,9 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Converter
         private readonly int _statusCode;
         private readonly string _statusText;
 
-        public ProgressEventArgs(int progressPercent, int progressMax, int statusCode, string statusText)
+        public ProgressEventArgs(int progress, int progressMax, int statusCode, string statusText)
         {
-            _progress = progressPercent;
+            _progress = progress;
             _progressMax = progressMax;
             _statusCode = statusCode;
             _statusText = statusText;

@@ -15,13 +15,13 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
         /// <summary>
         /// Constructs an instance
         /// </summary>
-        /// <param name="progressPercent">A progress percent</param>
+        /// <param name="progress">A progress position</param>
         /// <param name="progressMax">A progress max</param>
         /// <param name="statusCode">A status code</param>
         /// <param name="statusText">A status text</param>
-        public ProgressEventArgs(int progressPercent, int progressMax, int statusCode, string statusText)
+        public ProgressEventArgs(int progress, int progressMax, int statusCode, string statusText)
         {
-            _progress = progressPercent;
+            _progress = progress;
             _progressMax = progressMax;
             _statusCode = statusCode;
             _statusText = statusText;
