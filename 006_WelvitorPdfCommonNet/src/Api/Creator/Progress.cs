@@ -9,6 +9,6 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
 	/// <param name="progressMax">Last position (value greater than 0).</param>
 	/// <param name="statusCode">Status code.</param>
 	/// <param name="statusText">Status text.</param>
-	/// <returns>Aborts progress if returns non zero value.</returns>
+	/// <returns>Aborts progress if returns zero.</returns>
 	public delegate int Progress(int progress, int progressMax, int statusCode, [MarshalAs(UnmanagedType.LPWStr)] string statusText);
 }
