@@ -1,6 +1,7 @@
 using Microsoft.Win32.SafeHandles;
 using System;
 using System.Security.Permissions;
+using Welvitor.PdfCommon.Net.Enums;
 
 namespace Welvitor.PdfCommon.Net.Api.Creator
 {
@@ -14,13 +15,13 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
         /// </summary>
         /// <param name="progress">An instance of the Progress delegate. When this parameter is null, no progress will be reported.</param>
         [SecurityPermission(SecurityAction.Demand, UnmanagedCode = true)]
-         public Welvitor.PdfCommon.Net.Enums.EngineState AttachCallback(Progress progress)
+         public EngineState AttachCallback(Progress progress)
          {
-             Welvitor.PdfCommon.Net.Enums.EngineState state;
+             EngineState state;
              if (!IsInvalid)
              {
                  state = CreatorAccessors.SetProgressCallback(new CreatorIdentification(), handle, progress);
-                 SafeInformer.LogVerboseMessage(new CreatorIdentification(), " PDFCreatorSetProgressCallback( {0} ) == {1}", new object[] { this.handle, state });
+                 SafeInformer.LogVerboseMessage(new CreatorIdentification(), " PDFCreatorSetProgressCallback( {0} ) == {1}", this.handle, state);
                  return state;
              }
              throw new InvalidOperationException("Safe handle is invalid.");
@@ -28,11 +29,11 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
  
          protected override bool ReleaseHandle()
          {
-             Welvitor.PdfCommon.Net.Enums.EngineState state = CreatorAccessors.SetProgressCallback(new CreatorIdentification(), handle, null);
-             SafeInformer.LogVerboseMessage(new CreatorIdentification(), " PDFCreatorSetProgressCallback( {0} ) == {1}", new object[] { this.handle, state });
+             EngineState state = CreatorAccessors.SetProgressCallback(new CreatorIdentification(), handle, null);
+             SafeInformer.LogVerboseMessage(new CreatorIdentification(), " PDFCreatorSetProgressCallback( {0} ) == {1}", this.handle, state);
              state = CreatorAccessors.Close(new CreatorIdentification(), handle);
-             SafeInformer.LogVerboseMessage(new CreatorIdentification(), " PdfConverterClose( {0} ) == {1}", new object[] { this.handle, state });
-             return (Welvitor.PdfCommon.Net.Enums.EngineState.Success == state);
+             SafeInformer.LogVerboseMessage(new CreatorIdentification(), " PdfConverterClose( {0} ) == {1}", this.handle, state);
+             return (EngineState.Success == state);
          }
  
      }
