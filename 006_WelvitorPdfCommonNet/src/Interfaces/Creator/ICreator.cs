@@ -1,6 +1,7 @@
 namespace Welvitor.PdfCommon.Net.Interfaces.Creator
 {
     using System;
+    using Welvitor.PdfCommon.Net.Enums;
     using Welvitor.PdfCommon.Net.Enums.Creator;
 
     /// <summary>
@@ -38,8 +39,8 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
     /// </summary>
     public interface IOfficeSettings
     {
-        Welvitor.PdfCommon.Net.Enums.NativeVariantBoolean CreateBookmarks { get; set; }
+        NativeVariantBoolean CreateBookmarks { get; set; }
 
-        Welvitor.PdfCommon.Net.Enums.NativeVariantBoolean DetectLinks { get; set; }
+        NativeVariantBoolean DetectLinks { get; set; }
     }
 }
