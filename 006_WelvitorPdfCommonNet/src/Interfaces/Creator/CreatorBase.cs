@@ -46,7 +46,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             _identification = identification;
             // The Progress delegate is kept in a field, so the object later passed to
             // AttachCallback stays referenced as long as this creator does.
-            _progress += OnProgress;
+            _progress = OnProgress;
         }
 
         protected CreatorBase(string printerName, ModuleIdentification identification, string logFilePath)
@@ -56,7 +56,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             _logFilePath = logFilePath;
             _printerName = printerName;
             _identification = identification;
-            _progress += OnProgress;
+            _progress = OnProgress;
         }
 
         public event EventHandler<ProgressEventArgs> ProgressChanged;
