@@ -17,11 +17,11 @@ namespace Welvitor.PdfCommon.Net.Interfaces
             return enumValue;
         }
 
-        public static uint CheckGreaterOrEquals(uint input, uint standard, ModuleIdentification identification)
+        public static uint CheckGreaterOrEquals(uint input, uint minimum, ModuleIdentification identification)
         {
-            if (input < standard)
+            if (input < minimum)
             {
-                ArgumentOutOfRangeException exception = new ArgumentOutOfRangeException(string.Format(CultureInfo.InvariantCulture, "{0} must be greater or equal to {1}", input, standard));
+                ArgumentOutOfRangeException exception = new ArgumentOutOfRangeException(string.Format(CultureInfo.InvariantCulture, "{0} must be greater or equal to {1}", input, minimum));
                 SafeInformer.LogException(identification, exception);
                 throw exception;
             }
