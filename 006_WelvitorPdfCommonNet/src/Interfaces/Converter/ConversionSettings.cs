@@ -4,7 +4,6 @@ using Welvitor.PdfCommon.Net.Constants.Converter;
 using Welvitor.PdfCommon.Net.Enums;
 using Welvitor.PdfCommon.Net.Enums.Converter;
 using System.IO;
-using HeaderAndFooter = Welvitor.PdfCommon.Net.Enums.Converter.HeaderAndFooter;
 
 namespace Welvitor.PdfCommon.Net.Interfaces.Converter
 {
