@@ -161,7 +161,7 @@ namespace Welvitor.OfficeAddin.Net
                 this.OutlookApplication.AttachmentContextMenuDisplayEvent += new Application_AttachmentContextMenuDisplayEventHandler(this.OnAttachmentContextMenuDisplay);
                 this.OutlookApplication.ContextMenuCloseEvent += new Application_ContextMenuCloseEventHandler(this.OnContextMenuClose);
 
-                this.ActiveExplorer = (Explorer)this.OutlookApplication.ActiveExplorer();
+                this.ActiveExplorer = this.OutlookApplication.ActiveExplorer();
                 if (this.ActiveExplorer != null)
                 {
                     this.ActiveExplorer.ActivateEvent += new Explorer_ActivateEventHandler(this.OnActivate);
@@ -170,7 +170,7 @@ namespace Welvitor.OfficeAddin.Net
                     this.IsActiveExplorerInFocus = true;
                 }
 
-                ((Inspectors)this.OutlookApplication.Inspectors).NewInspectorEvent += new Inspectors_NewInspectorEventHandler(this.OnOpenInspector);
+                this.OutlookApplication.Inspectors.NewInspectorEvent += new Inspectors_NewInspectorEventHandler(this.OnOpenInspector);
 
                 this.AMOutlook = new AddinManagerMSOutlook(this);
 
@@ -283,7 +283,7 @@ namespace Welvitor.OfficeAddin.Net
                 Microsoft.Win32.RegistryKey officeAddinKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(AddinOfficeRegistryKey + ProdId);
                 officeAddinKey.Close();
                 officeAddinKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(AddinOfficeRegistryKey + ProdId, true);
-                officeAddinKey.SetValue("LoadBehavior", Convert.ToInt32(3));
+                officeAddinKey.SetValue("LoadBehavior", 3);
                 officeAddinKey.SetValue("FriendlyName", Properties.Strings.AddinFriendlyName);
                 officeAddinKey.SetValue("Description", Properties.Strings.AddinDescription);
                 officeAddinKey.Close();
@@ -352,7 +352,7 @@ namespace Welvitor.OfficeAddin.Net
 
         public object GetActiveContext()
         {
-            var explorer = this.IsActiveExplorerInFocus ? this.OutlookApplication.ActiveExplorer() as Explorer : null;
+            var explorer = this.IsActiveExplorerInFocus ? this.OutlookApplication.ActiveExplorer() : null;
             if (explorer != null)
             {
                 return explorer;
@@ -641,7 +641,7 @@ namespace Welvitor.OfficeAddin.Net
                     break;
                 case ContextMenuFolderCreatePDFFromFolderId:
                     id = ContextMenuFolderCreatePDFFromFolderId;
-                    return string.Format(this.mapStrings[id], ((_Explorer)this.ActiveExplorer).CurrentFolder.Name);
+                    return string.Format(this.mapStrings[id], this.ActiveExplorer.CurrentFolder.Name);
                 case ButtonCreatePDFFromAttachmentsId:
                     id = explorer == null ? ButtonCreatePDFFromAttachmentsId : ButtonCreatePDFFromAttachmentsSelectedId;
                     break;
@@ -865,8 +865,8 @@ namespace Welvitor.OfficeAddin.Net
             this.AMOutlook.SettingsCreatePDF.OpenPDFFileAfterCreation = true;
             this.AMOutlook.SettingsCreatePDF.PromptForFilename = true;
 
-            ((SettingsBase)this.AMOutlook.SettingsCreatePDF).Load();
-            ((SettingsBase)this.AMOutlook.SettingsSecurePDF).Load();
+            this.AMOutlook.SettingsCreatePDF.Load();
+            this.AMOutlook.SettingsSecurePDF.Load();
         }
 
         private void CloseApp()
@@ -883,7 +883,7 @@ namespace Welvitor.OfficeAddin.Net
                     this.OutlookApplication.Dispose();
                 }
 
-                ((SettingsBase)this.AMOutlook.SettingsCreatePDF).Save();
+                this.AMOutlook.SettingsCreatePDF.Save();
 
                 this.contextMenu = null;
             }
