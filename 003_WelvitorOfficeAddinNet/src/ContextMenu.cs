@@ -35,7 +35,7 @@ namespace Welvitor.OfficeAddin.Net
             if (mailItem != null)
             {
                 // PDF Data source is an EMail item
-                long dataSource = 0x0001 | 0x0008;
+                PDFDataSourceEnum dataSource = PDFDataSourceEnum.Email | PDFDataSourceEnum.Attachments;
                 CreateContextMenu(commandBar, "MailItem", dataSource);
             }
         }
@@ -46,7 +46,7 @@ namespace Welvitor.OfficeAddin.Net
             if (Folder.DefaultItemType == NetOffice.OutlookApi.Enums.OlItemType.olMailItem)
             {
                 // PDF Data source is an outlook folder
-                long dataSource = 0x0002;
+                PDFDataSourceEnum dataSource = PDFDataSourceEnum.Folder;
                 CreateContextMenu(commandBar, "Folder", dataSource);
             }
         }
@@ -67,14 +67,14 @@ namespace Welvitor.OfficeAddin.Net
             }
         }
 
-        private void CreateContextMenu(CommandBar commandBar, string uniqueTag, long dataSourcesFlag)
+        private void CreateContextMenu(CommandBar commandBar, string uniqueTag, PDFDataSourceEnum dataSourcesFlag)
         {
             menuButtonList = new List<CommandBarButton>(); // Must add a new instance, because in ContextMenuCloseEvent() we release all elements
             try
             {
                 CommandBarButton cBarPDFBtn = null;
 
-                if ((dataSourcesFlag & 0x0001) > 0)
+                if ((dataSourcesFlag & PDFDataSourceEnum.Email) > 0)
                 {
                     cBarPDFBtn = CreateWelvitorToolbarButton(commandBar,
                                                           Strings.Menu_CreatePDF + " " + Strings.Button_CreatePDFFromEmail,
@@ -83,7 +83,7 @@ namespace Welvitor.OfficeAddin.Net
                     menuButtonList.Add(cBarPDFBtn);
                     cBarPDFBtn.BeginGroup = true;
 
-                    if ((dataSourcesFlag & 0x0008) > 0)
+                    if ((dataSourcesFlag & PDFDataSourceEnum.Attachments) > 0)
                     {
                         cBarPDFBtn = CreateWelvitorToolbarButton(commandBar,
                                                               Strings.Menu_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments,
@@ -93,7 +93,7 @@ namespace Welvitor.OfficeAddin.Net
                     }
                 }
 
-                if ((dataSourcesFlag & 0x0002) > 0)
+                if ((dataSourcesFlag & PDFDataSourceEnum.Folder) > 0)
                 {
                     cBarPDFBtn = CreateWelvitorToolbarButton(commandBar,
                                                           Strings.Menu_CreatePDF + " " + Strings.Button_CreatePDFFromFolder,
