@@ -28,12 +28,11 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
 
             InspectorData data = null;
 
-            MailItem addInMailItem = inspector.CurrentItem as MailItem;
+            MailItem currentMailItem = inspector.CurrentItem as MailItem;
             foreach (var keyValuePair in dict)
             {
                 MailItem mailItem = keyValuePair.Key;
-                MailItem mailItem2 = addInMailItem;
-                if (mailItem != null && mailItem.ConversationIndex.Equals(mailItem2.ConversationIndex))
+                if (mailItem != null && mailItem.ConversationIndex.Equals(currentMailItem.ConversationIndex))
                 {
                     data = keyValuePair.Value;
                 }
@@ -42,7 +41,7 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
             if (data == null)
             {
                 data = new InspectorData();
-                dict.Add(addInMailItem, data);
+                dict.Add(currentMailItem, data);
             }
 
             return data;
