@@ -10,9 +10,9 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
     public static class InspectorDataHolder
     {
         /// <summary>
-        /// The dict
+        /// The data of each inspector, by the mail item it was made for.
         /// </summary>
-        private static Dictionary<MailItem, InspectorData> dict = new Dictionary<MailItem, InspectorData>();
+        private static Dictionary<MailItem, InspectorData> dataByMailItem = new Dictionary<MailItem, InspectorData>();
 
         /// <summary>
         /// Gets the data.
@@ -29,7 +29,7 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
             InspectorData data = null;
 
             MailItem currentMailItem = inspector.CurrentItem as MailItem;
-            foreach (var keyValuePair in dict)
+            foreach (var keyValuePair in dataByMailItem)
             {
                 MailItem mailItem = keyValuePair.Key;
                 if (mailItem != null && mailItem.ConversationIndex.Equals(currentMailItem.ConversationIndex))
@@ -41,7 +41,7 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
             if (data == null)
             {
                 data = new InspectorData();
-                dict.Add(currentMailItem, data);
+                dataByMailItem.Add(currentMailItem, data);
             }
 
             return data;
@@ -54,9 +54,9 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
         public static void RemoveData(_Inspector inspector)
         {
             InspectorData data = GetData(inspector);
-            foreach (MailItem mailItem in dict.Where(keyValuePair => keyValuePair.Value == data).Select(keyValuePair => keyValuePair.Key).ToList())
+            foreach (MailItem mailItem in dataByMailItem.Where(keyValuePair => keyValuePair.Value == data).Select(keyValuePair => keyValuePair.Key).ToList())
             {
-                dict.Remove(mailItem);
+                dataByMailItem.Remove(mailItem);
             }
         }
 
@@ -67,7 +67,7 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
         public static List<InspectorData> GetAllData()
         {
             List<InspectorData> allInspectorData = new List<InspectorData>();
-            foreach (var keyValuePair in dict)
+            foreach (var keyValuePair in dataByMailItem)
             {
                 allInspectorData.Add(keyValuePair.Value);
             }
