@@ -87,9 +87,9 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
             var success = true;
             var sourceExt = Path.GetExtension(GetSourceFileName(entity).ToLower());
             string outputPath;
-            var isAttach = addinManager.AllowableExtToCreatePDF(sourceExt);
+            var canConvert = addinManager.AllowableExtToCreatePDF(sourceExt);
 
-            if (isAttach)
+            if (canConvert)
             {
                 success = addinManager.ConvertFileToPDF(entity, cfi);
                 outputPath = cfi.TargetFullName;
@@ -100,7 +100,7 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
             }
 
             //If it is PDFPackage, only attach files which are the last one in package; a failed conversion attaches nothing.
-            if (success && (!cfi.IsPDFPackage || (cfi.IsPDFPackage && cfi.IsLastInPackage || !isAttach)))
+            if (success && (!cfi.IsPDFPackage || (cfi.IsPDFPackage && cfi.IsLastInPackage || !canConvert)))
             {
                 addinManager.AttachFileToEmail(outputPath);
             }
