@@ -42,8 +42,8 @@ namespace Welvitor.OfficeAddin.Net.MSOutlook
         /// <returns>The file name.</returns>
         protected override string GetSourceFileName(MailItem entity)
         {
-            var folderName = (entity == null || string.IsNullOrEmpty(entity.SenderName)) ? settingsCreatePDF.DocumentAuthor : entity.SenderName;
-            return FileUtilities.EscapeInvalidFilePath(string.Format("{0}_{1}", folderName, GetDocumentSubject(entity)), "_");
+            var senderName = (entity == null || string.IsNullOrEmpty(entity.SenderName)) ? settingsCreatePDF.DocumentAuthor : entity.SenderName;
+            return FileUtilities.EscapeInvalidFilePath(string.Format("{0}_{1}", senderName, GetDocumentSubject(entity)), "_");
         }
 
         /// <summary>
