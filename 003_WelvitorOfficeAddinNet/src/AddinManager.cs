@@ -79,8 +79,7 @@ namespace Welvitor.OfficeAddin.Net
                 {
                     CreationResult creationResult = CreationResult.ciOtherError;
 
-                    string sourceFullName = fileName;
-                    string targetFullName = System.IO.Path.ChangeExtension(sourceFullName, ".pdf");
+                    string targetFullName = System.IO.Path.ChangeExtension(fileName, ".pdf");
                     smartCreator.TargetPath = targetFullName; //Path needed for Settings Load/Save
 
                     smartCreator.ProgressChanged += new EventHandler<ProgressEventArgs>(CreatorProgressChanged);
@@ -106,9 +105,9 @@ namespace Welvitor.OfficeAddin.Net
                     ApplyCreatePDFSettings(smartCreator);
                     ApplySpecificSettings(smartCreator);
 
-                    ApplyDocumentSpecificSettings(smartCreator, sourceFullName);
+                    ApplyDocumentSpecificSettings(smartCreator, fileName);
 
-                    creationResult = smartCreator.Create(sourceFullName);
+                    creationResult = smartCreator.Create(fileName);
 
                     Console.WriteLine("Conversion state: {0}", creationResult.ToString());
 
