@@ -43,10 +43,10 @@ namespace Welvitor.OfficeAddin.Net
                     // If an error occurred, the command bar with "Welvitor" as name doesn't exist.
 
                     // Create a command bar at the top of the window.
-                    CommandBar commandBarMenu = inspector.CommandBars.Add(Strings.WelvitorToolBar, NetOffice.OfficeApi.Enums.MsoBarPosition.msoBarTop, false, true);
+                    CommandBar commandBarToolbar = inspector.CommandBars.Add(Strings.WelvitorToolBar, NetOffice.OfficeApi.Enums.MsoBarPosition.msoBarTop, false, true);
 
                     // Give it the create PDF and settings buttons.
-                    CreateWelvitorCommandBar(commandBarMenu, "Inspector", inspector);
+                    CreateWelvitorCommandBar(commandBarToolbar, "Inspector", inspector);
 
                     // Add the menu to the menu bar.
                     CreateWelvitorMenu(commandBar, "Inspector", inspector);
