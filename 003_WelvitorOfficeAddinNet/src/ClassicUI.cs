@@ -111,33 +111,33 @@ namespace Welvitor.OfficeAddin.Net
                 }
 
                 // Create settings button
-                CommandBarButton btnSettings = this.CreateWelvitorToolbarButton(welvitorToolBar, Strings.Menu_Settings,
+                CommandBarButton button = this.CreateWelvitorToolbarButton(welvitorToolBar, Strings.Menu_Settings,
                     "ExOfficeIconPrefs.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickSettingsButton));
 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Create "Create PDF from text selected" button
                 if (addin.WordEditor(inspector) != null)
                 {
-                    btnSettings = this.CreateWelvitorToolbarButton(welvitorToolBar, Strings.Button_CreatePDFFromTextSelected,
+                    button = this.CreateWelvitorToolbarButton(welvitorToolBar, Strings.Button_CreatePDFFromTextSelected,
                         "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromText));
 
                     if (inspector != null)
                     {
-                        data.CommandBarButtonList.Add(btnSettings);
+                        data.CommandBarButtonList.Add(button);
                     }
                 }
 
                 // Create "Create PDF from attachments" button
-                btnSettings = this.CreateWelvitorToolbarButton(welvitorToolBar, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments : Strings.Button_CreatePDFFromAttachmentsSelected,
+                button = this.CreateWelvitorToolbarButton(welvitorToolBar, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments : Strings.Button_CreatePDFFromAttachmentsSelected,
                     "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromAttachments));
 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Create "Create PDF from folder" button
@@ -148,12 +148,12 @@ namespace Welvitor.OfficeAddin.Net
                 }
 
                 // Create "Create PDF from email" button
-                btnSettings = this.CreateWelvitorToolbarButton(welvitorToolBar, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromEmail : Strings.Button_CreatePDFFromEmailSelected,
+                button = this.CreateWelvitorToolbarButton(welvitorToolBar, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromEmail : Strings.Button_CreatePDFFromEmailSelected,
                     "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromEmail));
 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Command bars are created as hidden by default.
@@ -189,16 +189,16 @@ namespace Welvitor.OfficeAddin.Net
                 data = InspectorDataHolder.GetData(inspector);
             }
 
-            CommandBarButton btnSettings;
+            CommandBarButton button;
             try
             {
                 // Create email item to pdf menu item
-                btnSettings = this.CreateWelvitorMenuItem(commandBarPopup, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromEmail : Strings.Button_CreatePDFFromEmailSelected,
+                button = this.CreateWelvitorMenuItem(commandBarPopup, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromEmail : Strings.Button_CreatePDFFromEmailSelected,
                     "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromEmail));
                 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Create folder to pdf menu item
@@ -209,33 +209,33 @@ namespace Welvitor.OfficeAddin.Net
                 }
                 
                 // Create attachments(s) to pdf menu item
-                btnSettings = this.CreateWelvitorMenuItem(commandBarPopup, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments : Strings.Button_CreatePDFFromAttachmentsSelected,
+                button = this.CreateWelvitorMenuItem(commandBarPopup, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments : Strings.Button_CreatePDFFromAttachmentsSelected,
                     "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromAttachments));
                 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Create "Create PDF from text selected" button
                 if (addin.WordEditor(inspector) != null)
                 {
-                    btnSettings = this.CreateWelvitorMenuItem(commandBarPopup, Strings.Button_CreatePDFFromTextSelected,
+                    button = this.CreateWelvitorMenuItem(commandBarPopup, Strings.Button_CreatePDFFromTextSelected,
                         "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromText));
                     
                     if (inspector != null)
                     {
-                        data.CommandBarButtonList.Add(btnSettings);
+                        data.CommandBarButtonList.Add(button);
                     }
                 }
 
                 // Create settings button                
-                btnSettings = this.CreateWelvitorMenuItem(commandBarPopup, Strings.Menu_Settings,
+                button = this.CreateWelvitorMenuItem(commandBarPopup, Strings.Menu_Settings,
                     "ExOfficeIconPrefs.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickSettingsButton));
 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
             }
 
