@@ -250,43 +250,43 @@ namespace Welvitor.OfficeAddin.Net
         /// Creates the Welvitor toolbar button.
         /// </summary>
         /// <param name="parent">The parent.</param>
-        /// <param name="button">The button.</param>
+        /// <param name="caption">The caption.</param>
         /// <param name="bitmapFileName">Name of the bitmap file.</param>
         /// <param name="uniqueTag">The unique tag.</param>
         /// <param name="clickEventHandler">The click event handler.</param>
         /// <returns></returns>
-        private CommandBarButton CreateWelvitorToolbarButton(CommandBar parent, string button, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
+        private CommandBarButton CreateWelvitorToolbarButton(CommandBar parent, string caption, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
         {
-            CommandBarButton bar = (CommandBarButton)parent.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, 1, true);
+            CommandBarButton button = (CommandBarButton)parent.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, 1, true);
             try
             {
-                bar.Style = MsoButtonStyle.msoButtonIconAndCaption;
-                bar.Picture = (Picture)ImageUtilities.ImageToPictureDisp(ImageUtilities.ReadBitmap(bitmapFileName));
-                bar.Caption = button;
-                bar.TooltipText = button;
-                bar.Tag = uniqueTag + button + System.Guid.NewGuid().ToString();
+                button.Style = MsoButtonStyle.msoButtonIconAndCaption;
+                button.Picture = (Picture)ImageUtilities.ImageToPictureDisp(ImageUtilities.ReadBitmap(bitmapFileName));
+                button.Caption = caption;
+                button.TooltipText = caption;
+                button.Tag = uniqueTag + caption + System.Guid.NewGuid().ToString();
                 if (clickEventHandler != null)
                 {
-                    bar.ClickEvent += clickEventHandler;
+                    button.ClickEvent += clickEventHandler;
                 }
 
-                bar.Visible = true;
+                button.Visible = true;
             }
             catch (Exception e)
             {
                 // An error occurred creating the toolbar button.
                 //    Delete it here to maintain valid state.
-                bar.Delete();
+                button.Delete();
                 throw;
             }
-            return bar;
+            return button;
         }
 
         /// <summary>
         /// Creates the WelviTor menus.
         /// </summary>
         /// <param name="parent">The parent.</param>
-        private CommandBarButton CreateWelvitorMenuItem(CommandBarPopup parent, string menu, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
+        private CommandBarButton CreateWelvitorMenuItem(CommandBarPopup parent, string caption, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
         {
             CommandBarButton btn = (CommandBarButton)parent.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, System.Type.Missing, true);
             try
@@ -295,8 +295,8 @@ namespace Welvitor.OfficeAddin.Net
                    
                 btn.Style = MsoButtonStyle.msoButtonIconAndCaption;
 
-                btn.Caption = menu;
-                btn.Tag = uniqueTag + menu + System.Guid.NewGuid().ToString();
+                btn.Caption = caption;
+                btn.Tag = uniqueTag + caption + System.Guid.NewGuid().ToString();
                 
                 if (clickEventHandler != null)
                 {

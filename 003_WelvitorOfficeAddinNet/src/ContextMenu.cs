@@ -114,16 +114,16 @@ namespace Welvitor.OfficeAddin.Net
             }
         }
 
-        private CommandBarButton CreateWelvitorToolbarButton(CommandBar parent, string button, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
+        private CommandBarButton CreateWelvitorToolbarButton(CommandBar parent, string caption, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
         {
             var newButton = parent.Controls.Add(NetOffice.OfficeApi.Enums.MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, System.Type.Missing, false) as CommandBarButton;
             try
             {
-                newButton.Caption = button;
+                newButton.Caption = caption;
                 newButton.Style = NetOffice.OfficeApi.Enums.MsoButtonStyle.msoButtonIconAndCaption;
                 newButton.Picture = ImageUtilities.ReadBitmap(bitmapFileName).ImageToPictureDisp() as stdole.Picture;
-                newButton.TooltipText = button;
-                newButton.Tag = uniqueTag + button + "_btn";
+                newButton.TooltipText = caption;
+                newButton.Tag = uniqueTag + caption + "_btn";
 
                 if (clickEventHandler != null)
                 {
