@@ -43,10 +43,10 @@ namespace Welvitor.OfficeAddin.Net
                     // If an error occurred, the command bar with "Welvitor" as name doesn't exist.
 
                     // Create a command bar at the top of the window.
-                    CommandBar commandBarMenu = inspector.CommandBars.Add(Strings.WelvitorToolBar, NetOffice.OfficeApi.Enums.MsoBarPosition.msoBarTop, false, true);
+                    CommandBar commandBarToolbar = inspector.CommandBars.Add(Strings.WelvitorToolBar, NetOffice.OfficeApi.Enums.MsoBarPosition.msoBarTop, false, true);
 
                     // Give it the create PDF and settings buttons.
-                    CreateWelvitorCommandBar(commandBarMenu, "Inspector", inspector);
+                    CreateWelvitorCommandBar(commandBarToolbar, "Inspector", inspector);
 
                     // Add the menu to the menu bar.
                     CreateWelvitorMenu(commandBar, "Inspector", inspector);
@@ -111,33 +111,33 @@ namespace Welvitor.OfficeAddin.Net
                 }
 
                 // Create settings button
-                CommandBarButton btnSettings = this.CreateWelvitorToolbarButton(welvitorToolBar, Strings.Menu_Settings,
+                CommandBarButton button = this.CreateWelvitorToolbarButton(welvitorToolBar, Strings.Menu_Settings,
                     "ExOfficeIconPrefs.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickSettingsButton));
 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Create "Create PDF from text selected" button
                 if (addin.WordEditor(inspector) != null)
                 {
-                    btnSettings = this.CreateWelvitorToolbarButton(welvitorToolBar, Strings.Button_CreatePDFFromTextSelected,
+                    button = this.CreateWelvitorToolbarButton(welvitorToolBar, Strings.Button_CreatePDFFromTextSelected,
                         "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromText));
 
                     if (inspector != null)
                     {
-                        data.CommandBarButtonList.Add(btnSettings);
+                        data.CommandBarButtonList.Add(button);
                     }
                 }
 
                 // Create "Create PDF from attachments" button
-                btnSettings = this.CreateWelvitorToolbarButton(welvitorToolBar, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments : Strings.Button_CreatePDFFromAttachmentsSelected,
+                button = this.CreateWelvitorToolbarButton(welvitorToolBar, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments : Strings.Button_CreatePDFFromAttachmentsSelected,
                     "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromAttachments));
 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Create "Create PDF from folder" button
@@ -148,12 +148,12 @@ namespace Welvitor.OfficeAddin.Net
                 }
 
                 // Create "Create PDF from email" button
-                btnSettings = this.CreateWelvitorToolbarButton(welvitorToolBar, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromEmail : Strings.Button_CreatePDFFromEmailSelected,
+                button = this.CreateWelvitorToolbarButton(welvitorToolBar, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromEmail : Strings.Button_CreatePDFFromEmailSelected,
                     "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromEmail));
 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Command bars are created as hidden by default.
@@ -189,16 +189,16 @@ namespace Welvitor.OfficeAddin.Net
                 data = InspectorDataHolder.GetData(inspector);
             }
 
-            CommandBarButton btnSettings;
+            CommandBarButton button;
             try
             {
                 // Create email item to pdf menu item
-                btnSettings = this.CreateWelvitorMenuItem(commandBarPopup, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromEmail : Strings.Button_CreatePDFFromEmailSelected,
+                button = this.CreateWelvitorMenuItem(commandBarPopup, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromEmail : Strings.Button_CreatePDFFromEmailSelected,
                     "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromEmail));
                 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Create folder to pdf menu item
@@ -209,33 +209,33 @@ namespace Welvitor.OfficeAddin.Net
                 }
                 
                 // Create attachments(s) to pdf menu item
-                btnSettings = this.CreateWelvitorMenuItem(commandBarPopup, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments : Strings.Button_CreatePDFFromAttachmentsSelected,
+                button = this.CreateWelvitorMenuItem(commandBarPopup, inspector != null ? Strings.Button_CreatePDF + " " + Strings.Button_CreatePDFFromAttachments : Strings.Button_CreatePDFFromAttachmentsSelected,
                     "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromAttachments));
                 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
 
                 // Create "Create PDF from text selected" button
                 if (addin.WordEditor(inspector) != null)
                 {
-                    btnSettings = this.CreateWelvitorMenuItem(commandBarPopup, Strings.Button_CreatePDFFromTextSelected,
+                    button = this.CreateWelvitorMenuItem(commandBarPopup, Strings.Button_CreatePDFFromTextSelected,
                         "ExOfficeIcon.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickCreatePDFFromText));
                     
                     if (inspector != null)
                     {
-                        data.CommandBarButtonList.Add(btnSettings);
+                        data.CommandBarButtonList.Add(button);
                     }
                 }
 
                 // Create settings button                
-                btnSettings = this.CreateWelvitorMenuItem(commandBarPopup, Strings.Menu_Settings,
+                button = this.CreateWelvitorMenuItem(commandBarPopup, Strings.Menu_Settings,
                     "ExOfficeIconPrefs.bmp", uniqueTag, new CommandBarButton_ClickEventHandler(this.OnClickSettingsButton));
 
                 if (inspector != null)
                 {
-                    data.CommandBarButtonList.Add(btnSettings);
+                    data.CommandBarButtonList.Add(button);
                 }
             }
 
@@ -250,43 +250,43 @@ namespace Welvitor.OfficeAddin.Net
         /// Creates the Welvitor toolbar button.
         /// </summary>
         /// <param name="parent">The parent.</param>
-        /// <param name="button">The button.</param>
+        /// <param name="caption">The caption.</param>
         /// <param name="bitmapFileName">Name of the bitmap file.</param>
         /// <param name="uniqueTag">The unique tag.</param>
         /// <param name="clickEventHandler">The click event handler.</param>
         /// <returns></returns>
-        private CommandBarButton CreateWelvitorToolbarButton(CommandBar parent, string button, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
+        private CommandBarButton CreateWelvitorToolbarButton(CommandBar parent, string caption, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
         {
-            CommandBarButton bar = (CommandBarButton)parent.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, 1, true);
+            CommandBarButton button = (CommandBarButton)parent.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, 1, true);
             try
             {
-                bar.Style = MsoButtonStyle.msoButtonIconAndCaption;
-                bar.Picture = (Picture)ImageUtilities.ImageToPictureDisp(ImageUtilities.ReadBitmap(bitmapFileName));
-                bar.Caption = button;
-                bar.TooltipText = button;
-                bar.Tag = uniqueTag + button + System.Guid.NewGuid().ToString();
+                button.Style = MsoButtonStyle.msoButtonIconAndCaption;
+                button.Picture = (Picture)ImageUtilities.ImageToPictureDisp(ImageUtilities.ReadBitmap(bitmapFileName));
+                button.Caption = caption;
+                button.TooltipText = caption;
+                button.Tag = uniqueTag + caption + System.Guid.NewGuid().ToString();
                 if (clickEventHandler != null)
                 {
-                    bar.ClickEvent += clickEventHandler;
+                    button.ClickEvent += clickEventHandler;
                 }
 
-                bar.Visible = true;
+                button.Visible = true;
             }
             catch (Exception e)
             {
                 // An error occurred creating the toolbar button.
                 //    Delete it here to maintain valid state.
-                bar.Delete();
+                button.Delete();
                 throw;
             }
-            return bar;
+            return button;
         }
 
         /// <summary>
         /// Creates the WelviTor menus.
         /// </summary>
         /// <param name="parent">The parent.</param>
-        private CommandBarButton CreateWelvitorMenuItem(CommandBarPopup parent, string menu, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
+        private CommandBarButton CreateWelvitorMenuItem(CommandBarPopup parent, string caption, string bitmapFileName, string uniqueTag, CommandBarButton_ClickEventHandler clickEventHandler)
         {
             CommandBarButton btn = (CommandBarButton)parent.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, System.Type.Missing, true);
             try
@@ -295,8 +295,8 @@ namespace Welvitor.OfficeAddin.Net
                    
                 btn.Style = MsoButtonStyle.msoButtonIconAndCaption;
 
-                btn.Caption = menu;
-                btn.Tag = uniqueTag + menu + System.Guid.NewGuid().ToString();
+                btn.Caption = caption;
+                btn.Tag = uniqueTag + caption + System.Guid.NewGuid().ToString();
                 
                 if (clickEventHandler != null)
                 {
